@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class GameOverComboDigit : MonoBehaviour
+{
+	// Number of particular Digit
+	int numberIndex;
+    string scoreDigit;
+	tk2dSprite selfSprite;
+	 
+	void Awake ()
+	{
+		selfSprite = transform.GetComponent<tk2dSprite> ();
+		numberIndex = short.Parse (transform.name);
+		scoreDigit = "0";
+	}
+	
+	void Update ()
+	{
+		if (GameManager.currentScene == CurrentScene.GameOver) {
+			// Get particular number 
+			if (GameOverComboText.gameOverComboNumber != "0") {
+				scoreDigit = GameOverComboText.gameOverComboNumber.Substring (GameOverComboText.gameOverComboNumber.Length - numberIndex, 1);
+			} else {
+				scoreDigit = "0";
+			}
+			// Change Sprite according screen type
+			selfSprite.SetSprite (scoreDigit + "_" + GameManager.screenType);
+		}
+	}
+}
