@@ -22,7 +22,7 @@ public class Splash : MonoBehaviour {
 	}
 	
 	private void TextureTypeCheck () {
-		if(Screen.height <= 1500)
+		if(Screen.height < 1500)
 		{
 			textureType = "HD";
 			pixelToUnit = 100;	

@@ -2377,7 +2377,7 @@ public class GameManager : MonoBehaviour {
 			gameOverCounter = "3";
 			break;
 		case "3":
-			if (medal_Gameobject.animation["Medal_" + animationIndex + "_" + screenType].time >= medal_Gameobject.animation["Medal_" + animationIndex + "_" + screenType].length / 2f) {
+			if (score > 0 && medal_Gameobject.animation["Medal_" + animationIndex + "_" + screenType].time >= medal_Gameobject.animation["Medal_" + animationIndex + "_" + screenType].length / 2f) {
 				audioCounter = "2";
 				gameOverCounter = "4";
 			}

@@ -1,0 +1,6 @@
+public enum touchPhase
+{
+	Begin,
+	inTouch,
+	Ended
+}
