@@ -20,6 +20,9 @@ namespace UnityEngine
 	{
 		static string folder;
 
+		// Every path loaded, for the host to see which art a script asked for
+		public static readonly List<string> loaded = new List<string> ();
+
 		// src/Assets/Resources, found upwards from where the program or the tests run
 		static string Folder ()
 		{
@@ -32,6 +35,7 @@ namespace UnityEngine
 
 		public static Object Load (string path)
 		{
+			loaded.Add (path);
 			string file = Path.Combine (Folder (), path);
 			if (File.Exists (file + ".bytes"))
 				return new TextAsset { name = Path.GetFileName (path), bytes = File.ReadAllBytes (file + ".bytes") };

@@ -88,6 +88,7 @@ namespace UnityEngine
 					Destroy (go);
 			Sweep ();
 			exceptions.Clear ();
+			Resources.loaded.Clear ();
 			Time.timeScale = 1f;
 			Input.touch = null;
 			Input.acceleration = Vector3.zero;

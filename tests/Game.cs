@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using PathologicalGames;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Runs the game the way the example does, and plays it as a player would
+static class Game
+{
+	public static string NewPrefs () { return Path.Combine (Path.GetTempPath (), "jacksword-" + Guid.NewGuid () + ".prefs"); }
+
+	public static SpawnPool Pool { get { return PoolManager.Pools["Spawner"]; } }
+	public static GameManager Manager { get { return Scene.gameManager; } }
+	public static Transform Player { get { return MainController.selfTransform; } }
+
+	// From the splash to the menu, moved in
+	public static void Menu (int width = 720, int height = 1280, string prefs = null)
+	{
+		PlayGameServices.signOut ();
+		UnityEngine.Random.seed = 7;
+		Scene.Start (width, height, prefs ?? NewPrefs ());
+		Scene.Frames (600);
+	}
+
+	// A round started and its tutorial tapped away
+	public static void Play (string prefs = null)
+	{
+		Menu (prefs: prefs);
+		Scene.Tap ("StartButton");
+		Scene.Frames (120);
+		Scene.Tap ("AttackDetection");
+		Scene.Frames (2);
+	}
+
+	// An enemy or power-up from the Spawner pool, tagged as SpawnEnemies tags it, once its type is set,
+	// on a field cleared of what the pool had out
+	public static Transform Enemy (string tag, float x = 0f, float y = 3f)
+	{
+		Pool.DespawnAll ();
+		Transform enemy = Pool.Spawn (tag.StartsWith ("PowerUp") ? "PowerUp" : "Enemy", new Vector3 (x, y, 0f), Quaternion.Euler (Vector3.zero));
+		enemy.tag = tag;
+		Scene.Frames (7);
+		return enemy;
+	}
+
+	// A tap on the screen while the enemy is held on the player in the air, then frames with it held there
+	public static void Slash (Transform enemy, int frames = 24)
+	{
+		while (Player.GetComponent<CharacterController> ().isGrounded || Player.position.y < -4.5f)
+			Scene.Frames (1);
+		Vector2 centre = new Vector2 (Screen.width / 2f, Screen.height / 2f);
+		for (int i = 0; i < frames; i++) {
+			if (enemy != null && enemy.gameObject.activeSelf)
+				enemy.position = Player.position;
+			Host.SetTouch (i < 2 ? centre : (Vector2?)null, i == 0 ? TouchPhase.Began : TouchPhase.Ended);
+			Host.Frame ();
+		}
+	}
+
+	public static int Spawned (string name)
+	{
+		int count = 0;
+		foreach (Transform t in Pool.transform)
+			if (t.gameObject.activeSelf && t.name == name)
+				count++;
+		return count;
+	}
+}
