@@ -45,18 +45,30 @@ static class Game
 		return enemy;
 	}
 
-	// A tap on the screen while the enemy is held on the player in the air, then frames with it held there
-	public static void Slash (Transform enemy, int frames = 24)
+	// A tap on the screen while the enemy is held on the player rising from a bounce (above the ground,
+	// below the enemies just spawned at the top) and the other enemies are cleared away, then frames
+	// with it held there till it goes; true when it went
+	public static bool Slash (Transform enemy, int frames = 24, bool clear = true)
 	{
-		while (Player.GetComponent<CharacterController> ().isGrounded || Player.position.y < -4.5f)
+		bool gone = enemy == null;
+		float last;
+		int wait = 0;
+		do {
+			last = Player.position.y;
 			Scene.Frames (1);
+		} while ((Player.position.y < last || Player.position.y < -4.5f || Player.position.y > -1f) && ++wait < 300);
+		foreach (Transform t in Pool.transform)
+			if (clear && t != enemy && t.gameObject.activeSelf && (t.name == "Enemy" || t.name == "PowerUp"))
+				Pool.Despawn (t);
 		Vector2 centre = new Vector2 (Screen.width / 2f, Screen.height / 2f);
 		for (int i = 0; i < frames; i++) {
-			if (enemy != null && enemy.gameObject.activeSelf)
+			if (!gone)
 				enemy.position = Player.position;
 			Host.SetTouch (i < 2 ? centre : (Vector2?)null, i == 0 ? TouchPhase.Began : TouchPhase.Ended);
 			Host.Frame ();
+			gone = gone || !enemy.gameObject.activeSelf;
 		}
+		return gone;
 	}
 
 	public static int Spawned (string name)
