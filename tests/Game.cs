@@ -34,13 +34,15 @@ static class Game
 		Scene.Frames (2);
 	}
 
-	// An enemy or power-up from the Spawner pool, tagged as SpawnEnemies tags it, once its type is set,
+	// An enemy or power-up from the Spawner pool, tagged and walking as SpawnEnemies makes it, once its type is set,
 	// on a field cleared of what the pool had out
 	public static Transform Enemy (string tag, float x = 0f, float y = 3f)
 	{
 		Pool.DespawnAll ();
 		Transform enemy = Pool.Spawn (tag.StartsWith ("PowerUp") ? "PowerUp" : "Enemy", new Vector3 (x, y, 0f), Quaternion.Euler (Vector3.zero));
 		enemy.tag = tag;
+		if (!tag.StartsWith ("PowerUp"))
+			enemy.animation.Play (tag == "BlueMonster" ? "Enemy_Big_2" : tag == "RedMonster" ? "Enemy_Big" : tag == "YellowMonster" ? "Enemy_Tiny" : "Enemy_Small");
 		Scene.Frames (7);
 		return enemy;
 	}
