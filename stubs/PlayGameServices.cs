@@ -7,7 +7,7 @@ public static class PlayGameServices
 {
 	static bool signedIn;
 
-	// Best score per leaderboard, and the achievements unlocked, as the service would hold them
+	// Best score per leaderboard, and each achievement unlock it was sent
 	public static readonly Dictionary<string, long> scores = new Dictionary<string, long> ();
 	public static readonly List<string> achievements = new List<string> ();
 
@@ -21,11 +21,7 @@ public static class PlayGameServices
 			scores[leaderboardId] = score;
 	}
 
-	public static void unlockAchievement (string achievementId, bool showsCompletionNotification)
-	{
-		if (!achievements.Contains (achievementId))
-			achievements.Add (achievementId);
-	}
+	public static void unlockAchievement (string achievementId, bool showsCompletionNotification) { achievements.Add (achievementId); }
 
 	public static void showLeaderboards ()
 	{

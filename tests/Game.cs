@@ -50,7 +50,8 @@ static class Game
 	// A tap on the screen while the enemy is held on the player rising from a bounce (above the ground,
 	// below the enemies just spawned at the top) and the other enemies are cleared away, then frames
 	// with it held there till it goes; true when it went
-	public static bool Slash (Transform enemy, int frames = 24, bool clear = true)
+	// (or, given a height, held there while the player falls towards it)
+	public static bool Slash (Transform enemy, int frames = 24, bool clear = true, float? height = null)
 	{
 		bool gone = enemy == null;
 		float last;
@@ -58,14 +59,14 @@ static class Game
 		do {
 			last = Player.position.y;
 			Scene.Frames (1);
-		} while ((Player.position.y < last || Player.position.y < -4.5f || Player.position.y > -1f) && ++wait < 300);
+		} while ((height.HasValue ? Player.position.y > last || Player.position.y > height + 2.2f : Player.position.y < last || Player.position.y < -4.5f || Player.position.y > -1f) && ++wait < 300);
 		foreach (Transform t in Pool.transform)
 			if (clear && t != enemy && t.gameObject.activeSelf && (t.name == "Enemy" || t.name == "PowerUp"))
 				Pool.Despawn (t);
 		Vector2 centre = new Vector2 (Screen.width / 2f, Screen.height / 2f);
 		for (int i = 0; i < frames; i++) {
 			if (!gone)
-				enemy.position = Player.position;
+				enemy.position = new Vector3 (Player.position.x, height ?? Player.position.y, 0f);
 			Host.SetTouch (i < 2 ? centre : (Vector2?)null, i == 0 ? TouchPhase.Began : TouchPhase.Ended);
 			Host.Frame ();
 			gone = gone || !enemy.gameObject.activeSelf;

@@ -123,6 +123,11 @@ namespace UnityEngine
 			return objects.Find (go => go.name == name && go.activeInHierarchy);
 		}
 
+		public static List<GameObject> FindAll (string name)
+		{
+			return objects.FindAll (go => go.name == name);
+		}
+
 		// One frame of 1/60 s
 		public static void Frame ()
 		{
