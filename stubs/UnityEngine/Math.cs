@@ -28,7 +28,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) { this.x = x; this.y = y; z = 0f; }
 
 		public static Vector3 zero { get { return new Vector3 (0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3 (1f, 1f, 1f); } }
@@ -75,8 +74,6 @@ namespace UnityEngine
 			return Axis (0f, 1f, 0f, euler.y) * Axis (1f, 0f, 0f, euler.x) * Axis (0f, 0f, 1f, euler.z);
 		}
 
-		public static Quaternion Euler (float x, float y, float z) { return Euler (new Vector3 (x, y, z)); }
-
 		static Quaternion Axis (float ax, float ay, float az, float degrees)
 		{
 			double half = degrees * Math.PI / 360.0;
@@ -109,9 +106,6 @@ namespace UnityEngine
 			Quaternion r = q * new Quaternion (v.x, v.y, v.z, 0f) * Inverse (q);
 			return new Vector3 (r.x, r.y, r.z);
 		}
-
-		// The angle about z, in degrees, for the host's printout
-		public float zAngle { get { return (float)(Math.Atan2 (2.0 * (w * z + x * y), 1.0 - 2.0 * (y * y + z * z)) * 180.0 / Math.PI); } }
 	}
 
 	public struct Color
@@ -119,7 +113,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color (float r, float g, float b) : this (r, g, b, 1f) { }
 
 		public static Color white { get { return new Color (1f, 1f, 1f, 1f); } }
 
