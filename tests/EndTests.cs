@@ -97,7 +97,6 @@ public class EndTests
 	public void MedalTierAndStarsFollowTheScoreBands ()
 	{
 		Game.Play ();
-		PlayGameServices.achievements.Clear ();
 		GameManager gm = Game.Manager;
 		foreach ((int score, string tier, int stars) in new[] { (199, "Bronze", 1), (200, "Bronze", 2), (999, "Bronze", 5), (1000, "Silver", 1), (3999, "Silver", 5),
 			(4000, "Gold", 1), (9999, "Gold", 5), (10000, "Plat", 1), (19600, "Plat", 5) }) {
@@ -120,7 +119,6 @@ public class EndTests
 	{
 		string prefs = Game.NewPrefs ();
 		Game.Menu (prefs: prefs);
-		PlayGameServices.achievements.Clear ();
 		for (int round = 0; round < 2; round++)
 			for (int i = 1; i <= 12; i++)
 				GameManager.Achievement (i.ToString ());
@@ -138,7 +136,6 @@ public class EndTests
 	public void AchievementsComeFromKillsCombosPrecisionAndAKillNearTheGround ()
 	{
 		Game.Play ();
-		PlayGameServices.achievements.Clear ();
 		GameManager.killCounts = 99;
 		GameManager.combo = 49;
 		Game.Slash (Game.Enemy ("GreenNinja"), 24, true, -4.5f);

@@ -15,10 +15,12 @@ static class Game
 	public static GameManager Manager { get { return Scene.gameManager; } }
 	public static Transform Player { get { return MainController.selfTransform; } }
 
-	// From the splash to the menu, moved in
+	// From the splash to the menu, moved in, on a fresh Play Games account
 	public static void Menu (int width = 720, int height = 1280, string prefs = null)
 	{
 		PlayGameServices.signOut ();
+		PlayGameServices.scores.Clear ();
+		PlayGameServices.achievements.Clear ();
 		UnityEngine.Random.seed = 7;
 		Scene.Start (width, height, prefs ?? NewPrefs ());
 		Scene.Frames (600);
