@@ -316,7 +316,7 @@ public static class Scene
 		for (int i = 1; i <= count; i++) {
 			GameObject go = Sprite (i.ToString (), text.transform).gameObject;
 			go.tag = tag;
-			typeof (GameObject).GetMethod ("AddComponent").MakeGenericMethod (digit).Invoke (go, null);
+			Add (go, digit);
 		}
 	}
 
@@ -354,12 +354,18 @@ public static class Scene
 		};
 	}
 
+	// AddComponent for a type known only at run time
+	static void Add (GameObject go, Type type)
+	{
+		typeof (GameObject).GetMethod ("AddComponent").MakeGenericMethod (type).Invoke (go, null);
+	}
+
 	static GameObject Inactive (string name, params Type[] components)
 	{
 		GameObject go = new GameObject (name);
 		go.SetActive (false);
 		foreach (Type type in components)
-			typeof (GameObject).GetMethod ("AddComponent").MakeGenericMethod (type).Invoke (go, null);
+			Add (go, type);
 		return go;
 	}
 

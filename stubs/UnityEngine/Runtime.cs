@@ -83,10 +83,7 @@ namespace UnityEngine
 		// A new start of the program in this process: all but what was kept across level loads goes
 		public static void NewWorld ()
 		{
-			foreach (GameObject go in objects.ToArray ())
-				if (!go.kept && go.transform.parent == null)
-					Destroy (go);
-			Sweep ();
+			Unload ();
 			exceptions.Clear ();
 			Resources.loaded.Clear ();
 			Time.timeScale = 1f;
@@ -97,12 +94,18 @@ namespace UnityEngine
 
 		public static void LoadLevel (int index)
 		{
+			Unload ();
+			level = index;
+			levels[index] ();
+		}
+
+		// Every object not kept across level loads goes at once
+		static void Unload ()
+		{
 			foreach (GameObject go in objects.ToArray ())
 				if (!go.kept && go.transform.parent == null)
 					Destroy (go);
 			Sweep ();
-			level = index;
-			levels[index] ();
 		}
 
 		// The finger for the next frames: touching at a screen point in a phase, or lifted (null)
