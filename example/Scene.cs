@@ -233,7 +233,7 @@ public static class Scene
 		Box (gm.attackDetection, 20f, 20f, true, -1f);
 		gm.pausedButton_Gameobject = Button ("PauseButton", r, 0f, 0f, false);
 		gm.scoreUI_Gameobject = Make ("ScoreUI", r);
-		Digits (Make ("ScoreText", gm.scoreUI_Gameobject.transform).AddComponent<ScoreText> ().gameObject, 10, typeof (ScoreDigit), "Untagged");
+		Digits (Make ("ScoreText", gm.scoreUI_Gameobject.transform).AddComponent<ScoreText> ().gameObject, 10, typeof (ScoreDigit), "Untagged", -2.7f);
 
 		//Tutorial, credits, pause;
 		gm.tutorial_Gameobject = Make ("Tutorial", r);
@@ -264,14 +264,17 @@ public static class Scene
 		gm.gameOverPaper = Renderer ("GameOverPaper", over.transform, 0f, 3f);
 		Sprite ("Score", over.transform, -1f, 2f).tag = "Text";
 		Sprite ("Combo", over.transform, -1f, 1f).tag = "Text";
-		Digits (Make ("GameOverScoreText", over.transform, 1f, 2f).AddComponent<GameOverScoreText> ().gameObject, 10, typeof (GameOverScoreDigit), "Number");
-		Digits (Make ("GameOverComboText", over.transform, 1f, 1f).AddComponent<GameOverComboText> ().gameObject, 10, typeof (GameOverComboDigit), "Number");
-		GameOverBestScoreText bestScore = Make ("GameOverBestScoreText", over.transform, 1f, 0f).AddComponent<GameOverBestScoreText> ();
+		//Each number under its own row, as the scripts place it at (0, 0) and move it along x only;
+		Transform scoreRow = Make ("ScoreRow", over.transform, 1f, 2f).transform, comboRow = Make ("ComboRow", over.transform, 1f, 1f).transform;
+		Transform bestScoreRow = Make ("BestScoreRow", over.transform, 1f, 0f).transform, bestComboRow = Make ("BestComboRow", over.transform, 1f, -1f).transform;
+		Digits (Make ("GameOverScoreText", scoreRow).AddComponent<GameOverScoreText> ().gameObject, 10, typeof (GameOverScoreDigit), "Number");
+		Digits (Make ("GameOverComboText", comboRow).AddComponent<GameOverComboText> ().gameObject, 10, typeof (GameOverComboDigit), "Number");
+		GameOverBestScoreText bestScore = Make ("GameOverBestScoreText", bestScoreRow).AddComponent<GameOverBestScoreText> ();
 		Digits (bestScore.gameObject, 10, typeof (GameOverBestScoreDigit), "Number");
-		GameOverBestComboText bestCombo = Make ("GameOverBestComboText", over.transform, 1f, -1f).AddComponent<GameOverBestComboText> ();
+		GameOverBestComboText bestCombo = Make ("GameOverBestComboText", bestComboRow).AddComponent<GameOverBestComboText> ();
 		Digits (bestCombo.gameObject, 10, typeof (GameOverBestComboDigit), "Number");
-		(bestScore.crown = Sprite ("CrownSprite", over.transform, -1f, 0f).transform).tag = "Text";
-		(bestCombo.crown = Sprite ("CrownSprite", over.transform, -1f, -1f).transform).tag = "Text";
+		(bestScore.crown = Sprite ("CrownSprite", bestScoreRow, -2f).transform).tag = "Text";
+		(bestCombo.crown = Sprite ("CrownSprite", bestComboRow, -2f).transform).tag = "Text";
 		gm.new_Gameobject = Sprite ("New", over.transform, 2f, 2f).gameObject;
 		gm.newCombo_Gameobject = Sprite ("NewCombo", over.transform, 2f, 1f).gameObject;
 		Button ("Retry", over.transform, -1.5f, -3f, false);
@@ -310,11 +313,12 @@ public static class Scene
 		finger.SetActive (true);
 	}
 
-	// Digit children "1".."n", each a sprite with its digit script
-	static void Digits (GameObject text, int count, Type digit, string tag)
+	// Digit children "1".."n", each a sprite with its digit script; "1" where the scene holds it (the scripts
+	// leave it there on some screens)
+	static void Digits (GameObject text, int count, Type digit, string tag, float first = 0f)
 	{
 		for (int i = 1; i <= count; i++) {
-			GameObject go = Sprite (i.ToString (), text.transform).gameObject;
+			GameObject go = Sprite (i.ToString (), text.transform, i == 1 ? first : 0f).gameObject;
 			go.tag = tag;
 			Add (go, digit);
 		}
@@ -342,7 +346,7 @@ public static class Scene
 				Clips (go, WrapMode.Once, 0.8f, "Combo_" + screen, "ComboBroken_" + screen);
 			foreach (string name in new[] { "Base", "OO", "B", "C", "M", "O", "X" })
 				Sprite (name, go.transform);
-			Digits (Make ("ComboText", go.transform).AddComponent<ComboText> ().gameObject, 5, typeof (ComboDigit), "Untagged");
+			Digits (Make ("ComboText", go.transform).AddComponent<ComboText> ().gameObject, 5, typeof (ComboDigit), "Untagged", 0.3f);
 			return go;
 		};
 		pool.prefabs["EnemyStanding"] = () => {

@@ -6,8 +6,8 @@ using UnityEngine;
 
 public class AdmobAd
 {
-	public enum BannerAdType { BANNER, SMART_BANNER }
-	public enum AdLayout { TOP, BOTTOM }
+	public enum BannerAdType { SMART_BANNER }
+	public enum AdLayout { BOTTOM }
 
 	static readonly AdmobAd instance = new AdmobAd ();
 

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace CodeStage.AntiCheat.ObscuredTypes
 {
-	public enum DeviceLockLevel { None, Soft, Strict }
+	public enum DeviceLockLevel { None }
 
 	public static class ObscuredPrefs
 	{

@@ -51,7 +51,7 @@ namespace PathologicalGames
 		public void Despawn (Transform instance)
 		{
 			if (!spawned.Remove (instance)) {
-				Debug.Log ("SpawnPool " + gameObject.name + ": " + instance.name + " has already been despawned.");
+				Debug.Log ("Pool " + gameObject.name + ": " + instance.name + " is not out, so it is not put back again.");
 				return;
 			}
 			despawned.Add (instance);

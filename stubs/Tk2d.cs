@@ -80,8 +80,8 @@ public class tk2dSpriteAnimator : Behaviour
 
 public class tk2dCameraResolutionOverride
 {
-	public enum MatchByType { Resolution, Wildcard }
-	public enum AutoScaleMode { None, FitHeight, StretchToFit }
+	public enum MatchByType { Wildcard }
+	public enum AutoScaleMode { FitHeight, StretchToFit }
 
 	public MatchByType matchBy;
 	public AutoScaleMode autoScaleMode;

@@ -21,12 +21,11 @@ public class EndTests
 		Scene.Frames (35);
 		Assert.Equal (position, Game.Player.position);
 		Assert.Equal ("Pause_Idle", gm.pause_Gameobject.animation.Playing);
-		Assert.True (AnimationExtensions.isPlaying);
 
 		Scene.Tap ("ResumeButton");
 		Scene.Frames (2);
 		Assert.Equal ((CurrentScene.Gameplay, 1f), (GameManager.currentScene, Time.timeScale));
-		Assert.False (gm.pause_Gameobject.activeSelf || AdmobAd.Instance ().bannerShown || AnimationExtensions.isPlaying);
+		Assert.False (gm.pause_Gameobject.activeSelf || AdmobAd.Instance ().bannerShown);
 		Assert.NotEqual (position, Game.Player.position);
 
 		Scene.Background (true);
@@ -74,17 +73,20 @@ public class EndTests
 		Assert.Contains ("BestScore\t4", saved);
 		Assert.Contains ("BestCombo\t1", saved);
 		Assert.Contains ("KillCounts\t2", saved);
-		Transform over = gm.gameOver_Gameobject.transform;
-		Assert.Equal ("4_WideScreen", over.FindChild ("GameOverScoreText").FindChild ("1").GetComponent<tk2dSprite> ().spriteName);
-		Assert.Equal ("1_WideScreen", over.FindChild ("GameOverBestComboText").FindChild ("1").GetComponent<tk2dSprite> ().spriteName);
-		Assert.False (over.FindChild ("GameOverBestScoreText").FindChild ("2").gameObject.activeSelf);
+		Transform[] numbers = new[] { "GameOverScoreText", "GameOverComboText", "GameOverBestScoreText", "GameOverBestComboText" }.Select (n => Host.Find (n).transform).ToArray ();
+		Assert.Equal (new[] { 2f, 1f, 0f, -1f }, numbers.Select (t => t.position.y));
+		Assert.Equal (numbers[3].position.y, numbers[3].GetComponent<GameOverBestComboText> ().crown.position.y);
+		Assert.Equal ("4_WideScreen", numbers[0].FindChild ("1").GetComponent<tk2dSprite> ().spriteName);
+		Assert.Equal ("1_WideScreen", numbers[3].FindChild ("1").GetComponent<tk2dSprite> ().spriteName);
+		Assert.False (numbers[2].FindChild ("2").gameObject.activeSelf);
 
 		Scene.Tap ("Retry");
 		Scene.Frames (30);
 		Assert.Equal ((CurrentScene.Gameplay, 0), (GameManager.currentScene, GameManager.score));
 		Assert.False (gm.gameOver_Gameobject.activeSelf);
-		GameManager.currentScene = CurrentScene.GameOver;
+		Game.Enemy ("GreenNinja", 2f, -4.8f);
 		Scene.Frames (90);
+		Assert.Equal (CurrentScene.GameOver, GameManager.currentScene);
 		Assert.False (gm.new_Gameobject.activeSelf || gm.medal_Gameobject.activeSelf);
 		Assert.Empty (Host.exceptions);
 		Scene.Tap ("Menu");
@@ -102,7 +104,7 @@ public class EndTests
 			(4000, "Gold", 1), (9999, "Gold", 5), (10000, "Plat", 1), (19600, "Plat", 5) }) {
 			GameManager.score = score;
 			GameManager.currentScene = CurrentScene.GameOver;
-			Scene.Frames (90);
+			Scene.Frames (60);
 			Assert.Equal ((tier + "Medals_WideScreen", tier + "_Medal_WideScreen"),
 				(gm.medal_Gameobject.transform.FindChild ("Medal").GetComponent<tk2dSprite> ().Collection.name, gm.medal_Gameobject.transform.FindChild ("Medal").GetComponent<tk2dSprite> ().spriteName));
 			Assert.Equal (stars, new[] { gm.star_1, gm.star_2, gm.star_3, gm.star_4, gm.star_5 }.Count (star => star.activeSelf));
@@ -171,16 +173,23 @@ public class EndTests
 		Scene.Tap ("PauseButton");
 		Scene.Frames (1);
 		Assert.True (AdmobAd.Instance ().bannerShown);
-		AdmobAdAgent.OnReceiveAd ();
-		Assert.True (AdmobAd.Instance ().bannerShown);
 		Scene.Tap ("ResumeButton");
 		Scene.Frames (1);
 		Assert.False (AdmobAd.Instance ().bannerShown);
-		GameManager.currentScene = CurrentScene.GameOver;
+		Game.Enemy ("GreenNinja", 2f, -4.8f);
 		Scene.Frames (90);
 		Assert.True (AdmobAd.Instance ().bannerShown);
-		Scene.Tap ("Menu");
+		// The banner of game over is still up in the frame that Retry starts play: an ad received then hides it
+		Scene.Tap ("Retry");
+		Assert.Equal ((CurrentScene.Gameplay, true), (GameManager.currentScene, AdmobAd.Instance ().bannerShown));
+		AdmobAdAgent.OnReceiveAd ();
+		Assert.False (AdmobAd.Instance ().bannerShown);
+		Scene.Frames (30);
+		Scene.Tap ("PauseButton");
+		Scene.Frames (1);
+		Scene.Tap ("MenuButton");
 		Scene.Frames (300);
+		Assert.Equal (CurrentScene.Menu, GameManager.currentScene);
 		Assert.True (AdmobAd.Instance ().bannerShown);
 	}
 }

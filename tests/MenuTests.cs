@@ -7,8 +7,12 @@ public class MenuTests
 	[Fact]
 	public void MainMenuLoadsItsArtPlaysMusicAndMovesIn ()
 	{
-		Game.Menu (768, 1024);
+		Scene.Start (768, 1024, Game.NewPrefs ());
+		Scene.Frames (245);
 		GameManager gm = Game.Manager;
+		Assert.Equal ("Menu_Ninja_NormalScreen_Start", gm.ninja_Transform.animation.Playing);
+		Assert.True (gm.ninja_Transform.localPosition.y < -5f);
+		Scene.Frames (355);
 		Assert.Contains ("Menu/Backgrounds/MenuBackground_NormalScreen_HD", Resources.loaded);
 		Assert.NotNull (gm.menuNormalScreenMaterial.mainTexture);
 		Assert.Equal (("Menu", true), (gm.backgroundPlayer.clip.name, gm.backgroundPlayer.isPlaying));
@@ -17,15 +21,6 @@ public class MenuTests
 		Assert.Equal (new Vector2 (3f, -5.1f), (Vector2)gm.achievementButton_Transform.localPosition, new VectorComparer ());
 		Assert.Equal (new Vector2 (-0.3f, 2.75f), (Vector2)gm.title_Transform.localPosition, new VectorComparer ());
 		Assert.Equal ("Menu_Ninja_NormalScreen_Idle", gm.ninja_Transform.animation.Playing);
-	}
-
-	[Fact]
-	public void MainMenuNinjaPlaysStartBeforeIdle ()
-	{
-		Scene.Start (720, 1280, Game.NewPrefs ());
-		Scene.Frames (245);
-		Assert.Equal ("Menu_Ninja_WideScreen_Start", Game.Manager.ninja_Transform.animation.Playing);
-		Assert.True (Game.Manager.ninja_Transform.localPosition.y < -5f);
 	}
 
 	[Fact]

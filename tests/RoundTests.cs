@@ -377,6 +377,8 @@ public class RoundTests
 		Assert.Equal (1.2f, text.localPosition.x, 3);
 		for (int digit = 1; digit <= 10; digit++)
 			Assert.Equal (digit <= 4, text.FindChild (digit.ToString ()).gameObject.activeSelf);
+		for (int digit = 2; digit <= 4; digit++)
+			Assert.Equal (0.4f, text.FindChild ((digit - 1).ToString ()).position.x - text.FindChild (digit.ToString ()).position.x, 3);
 		Assert.Equal ("4_WideScreen", text.FindChild ("1").GetComponent<tk2dSprite> ().spriteName);
 		Assert.Equal ("1_WideScreen", text.FindChild ("4").GetComponent<tk2dSprite> ().spriteName);
 	}

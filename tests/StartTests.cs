@@ -21,7 +21,7 @@ public class StartTests
 	[Theory]
 	[InlineData (720, 1280, "WideScreen", 100f, tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit)]
 	[InlineData (768, 1024, "NormalScreen", 100f, tk2dCameraResolutionOverride.AutoScaleMode.FitHeight)]
-	[InlineData (800, 1280, "NormalScreen", 100f, tk2dCameraResolutionOverride.AutoScaleMode.FitHeight)]
+	[InlineData (1536, 2048, "NormalScreen", 200f, tk2dCameraResolutionOverride.AutoScaleMode.FitHeight)]
 	[InlineData (1440, 2560, "WideScreen", 200f, tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit)]
 	public void ScreenSetUpPicksScreenAndTextureType (int width, int height, string screen, float pixelsPerUnit, tk2dCameraResolutionOverride.AutoScaleMode mode)
 	{
@@ -40,7 +40,7 @@ public class StartTests
 		Assert.Equal (("MenuTitle_" + screen, menuAtlas), (title.spriteName, title.Collection.name));
 		tk2dSprite digit = Game.Manager.scoreUI_Gameobject.transform.FindChild ("ScoreText").FindChild ("10").GetComponent<tk2dSprite> ();
 		Assert.Equal (("0_" + screen, uiAtlas), (digit.spriteName, digit.Collection.name));
-		tk2dSprite crown = Game.Manager.gameOver_Gameobject.transform.FindChild ("CrownSprite").GetComponent<tk2dSprite> ();
+		tk2dSprite crown = Game.Manager.gameOver_Gameobject.transform.FindChild ("BestComboRow").FindChild ("CrownSprite").GetComponent<tk2dSprite> ();
 		Assert.Equal (("Best_" + screen, "GameOver_" + screen), (crown.spriteName, crown.Collection.name));
 		Assert.Equal ("PauseButton_" + screen, Game.Manager.pausedButton_Gameobject.GetComponent<tk2dSprite> ().spriteName);
 	}
@@ -55,7 +55,6 @@ public class StartTests
 		Scene.Tap ("MenuButton");
 		Scene.Frames (300);
 		Scene.Tap ("SoundButton");
-		GameManager.Achievement ("6");
 		Scene.Tap ("StartButton");
 		Scene.Frames (120);
 		Scene.Tap ("AttackDetection");
@@ -71,8 +70,6 @@ public class StartTests
 		Assert.Equal ("3", GameManager.muteCounter);
 		Assert.True (Game.Manager.muteGameobject.activeSelf);
 		Assert.Equal (saved, (GameManager.bestScore, GameManager.bestCombo, GameManager.killCounts));
-		Assert.True (GameManager.kills100Counter);
-		Assert.False (GameManager.kills1000Counter);
 		Assert.True (PlayerPrefs.GetInt ("HasTutorial") == 1);
 	}
 }

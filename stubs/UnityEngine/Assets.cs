@@ -47,7 +47,7 @@ namespace UnityEngine
 		public static void UnloadUnusedAssets () { }
 	}
 
-	public enum TextureFormat { ARGB32 = 5 }
+	public enum TextureFormat { ARGB32 }
 
 	public class Texture : Object
 	{
@@ -79,13 +79,12 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
 		public float pixelsPerUnit { get; private set; }
 
+		// The rect and pivot are not kept: nothing reads them
 		public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
+			return new Sprite { texture = texture, pixelsPerUnit = pixelsPerUnit };
 		}
 	}
 
@@ -112,7 +111,7 @@ namespace UnityEngine
 		public void Stop () { isPlaying = false; }
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Once, Loop }
 
 	public class AnimationState
 	{
@@ -137,17 +136,18 @@ namespace UnityEngine
 
 		public AnimationState this[string clipName] { get { return states.Find (s => s.name == clipName); } }
 
-		// Starts the clip from 0 and stops the others of its layer
+		// Stops the others of its layer and starts the clip from 0, or lets it go on where it is already playing
 		public bool Play (string clipName)
 		{
 			AnimationState state = this[clipName];
 			if (state == null || !gameObject.activeInHierarchy)
 				return false;
 			foreach (AnimationState s in states)
-				if (s.layer == state.layer)
+				if (s.layer == state.layer && s != state)
 					s.playing = false;
+			if (!state.playing)
+				state.time = 0f;
 			state.playing = true;
-			state.time = 0f;
 			return true;
 		}
 
@@ -207,7 +207,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static bool HasKey (string key) { return values.ContainsKey (key); }
 		public static int GetInt (string key, int defaultValue = 0) { return values.TryGetValue (key, out string v) && int.TryParse (v, out int i) ? i : defaultValue; }
 		public static string GetString (string key, string defaultValue = "") { return values.TryGetValue (key, out string v) ? v : defaultValue; }
 		public static void SetInt (string key, int value) { SetString (key, value.ToString ()); }

@@ -120,21 +120,8 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool isEnabled = true;
+		public bool enabled = true;
 		internal bool awoken, started;
-
-		public bool enabled
-		{
-			get { return isEnabled; }
-			set
-			{
-				if (value == isEnabled)
-					return;
-				isEnabled = value;
-				if (awoken && gameObject.activeInHierarchy)
-					Host.Call (this, value ? "OnEnable" : "OnDisable", null);
-			}
-		}
 	}
 
 	public class MonoBehaviour : Behaviour

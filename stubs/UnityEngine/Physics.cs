@@ -87,11 +87,10 @@ namespace UnityEngine
 		public bool useGravity = true;
 	}
 
+	// A ray from the camera straight into the screen: only its origin counts
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-
-		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit
@@ -114,14 +113,14 @@ namespace UnityEngine
 			return all;
 		}
 
-		// The nearest collider whose box holds the ray's point, past the Ignore Raycast layer
+		// The nearest collider whose box holds the ray's point, past the Ignore Raycast layer and boxes of no size
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit ();
 			float nearest = float.MaxValue;
 			foreach (Collider col in Colliders ()) {
 				Vector3 c = col.Center, e = col.Extents;
-				if (col.gameObject.layer == 2 || System.Math.Abs (ray.origin.x - c.x) > e.x || System.Math.Abs (ray.origin.y - c.y) > e.y || c.z - e.z >= nearest)
+				if (col.gameObject.layer == 2 || e.x <= 0f || e.y <= 0f || System.Math.Abs (ray.origin.x - c.x) > e.x || System.Math.Abs (ray.origin.y - c.y) > e.y || c.z - e.z >= nearest)
 					continue;
 				nearest = c.z - e.z;
 				hitInfo.transform = col.transform;
@@ -191,7 +190,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay (Vector3 position)
 		{
 			Vector3 origin = ScreenToWorldPoint (position);
-			return new Ray (new Vector3 (origin.x, origin.y, transform.position.z), new Vector3 (0f, 0f, 1f));
+			return new Ray { origin = new Vector3 (origin.x, origin.y, transform.position.z) };
 		}
 	}
 }

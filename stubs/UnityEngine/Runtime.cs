@@ -73,7 +73,7 @@ namespace UnityEngine
 		class Routine
 		{
 			public MonoBehaviour owner;
-			public Stack<IEnumerator> stack = new Stack<IEnumerator> ();
+			public IEnumerator routine;
 			public float wait;
 			public int frame;
 		}
@@ -287,36 +287,24 @@ namespace UnityEngine
 
 		internal static void StartCoroutine (MonoBehaviour owner, IEnumerator routine)
 		{
-			Routine r = new Routine { owner = owner, frame = frameCount };
-			r.stack.Push (routine);
+			Routine r = new Routine { owner = owner, routine = routine, frame = frameCount };
 			routines.Add (r);
 			Step (r);
 		}
 
 		static void Step (Routine r)
 		{
-			while (r.stack.Count > 0) {
-				IEnumerator top = r.stack.Peek ();
-				bool more;
-				try {
-					more = top.MoveNext ();
-				} catch (Exception e) {
-					LogException (e, r.owner.GetType ().Name);
-					break;
-				}
-				if (!more) {
-					r.stack.Pop ();
-					continue;
-				}
-				if (top.Current is IEnumerator nested) {
-					r.stack.Push (nested);
-					continue;
-				}
-				if (top.Current is WaitForSeconds w)
-					r.wait = w.seconds;
-				return;
+			bool more;
+			try {
+				more = r.routine.MoveNext ();
+			} catch (Exception e) {
+				LogException (e, r.owner.GetType ().Name);
+				more = false;
 			}
-			routines.Remove (r);
+			if (!more)
+				routines.Remove (r);
+			else if (r.routine.Current is WaitForSeconds w)
+				r.wait = w.seconds;
 		}
 	}
 }
