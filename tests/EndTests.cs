@@ -33,6 +33,8 @@ public class EndTests
 		Assert.Equal ((CurrentScene.Pause, 0f), (GameManager.currentScene, Time.timeScale));
 		Assert.Equal ("Pause_Idle", gm.pause_Gameobject.animation.Playing);
 		Scene.Background (false);
+		Scene.Frames (1);
+		Assert.Equal ((CurrentScene.Pause, 0f), (GameManager.currentScene, Time.timeScale));
 		Scene.Tap ("ResumeButton");
 		Scene.Frames (2);
 		Scene.Tap ("PauseButton");

@@ -3179,7 +3179,7 @@ public class GameManager : MonoBehaviour {
 					backgroundPlayer.Pause ();
 				}
 			}
-		} else {
+		} else if (currentScene != CurrentScene.Pause) {
 			Time.timeScale = 1f;
 		}
 	}
