@@ -4,10 +4,6 @@ public class ButtonAnim : MonoBehaviour
 {
 	private Transform selfTransform;
 
-	public ButtonAnim()
-	{
-	}
-
 	private void Awake()
 	{
 		selfTransform = GetComponent<Transform>();
