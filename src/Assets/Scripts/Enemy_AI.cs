@@ -588,7 +588,7 @@ public class Enemy_AI : MonoBehaviour {
 			float randomScale = Random.Range(0.5f, 2f);
 			float randomX = selfTransform.position.x + Random.Range(bloodMinX, bloodMaxX);
 			float randomY = selfTransform.position.y + Random.Range(bloodMinY, bloodMaxY);
-			Transform blood = PoolManager.Pools["Spawner"].Spawn("Blood", new Vector3(randomX, randomY, 0), Quaternion.Euler(Vector3.zero)) as Transform;
+			Transform blood = PoolManager.Pools["Spawner"].Spawn("Blood", new Vector3(randomX, randomY, 0), Quaternion.Euler(Vector3.zero));
 			blood.localScale = new Vector3(randomScale, randomScale, 1f);
 			blood.rotation = Quaternion.Euler(new Vector3(0f, 0f, Random.Range(0f, 360f)));
 		}
@@ -621,10 +621,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						leftPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.45f, selfTransform.position.y + 0.4f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						rightPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.45f, selfTransform.position.y + 0.4f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						leftPart_1.tag = "BodyPartLeft";
 						rightPart_1.tag = "BodyPartRight";
 					}
@@ -632,10 +632,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						leftPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.215f, selfTransform.position.y + 0.17f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						rightPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.215f, selfTransform.position.y + 0.17f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						leftPart_1.tag = "Y_BodyPartLeft";
 						rightPart_1.tag = "Y_BodyPartRight";
 					}
@@ -643,10 +643,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						leftPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.35f, selfTransform.position.y + 0.35f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						rightPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.3f, selfTransform.position.y + 0.35f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						leftPart_1.tag = "BodyPartLeft";
 						rightPart_1.tag = "BodyPartRight";
 					}
@@ -660,10 +660,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						headPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y + 0.49f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						bodyPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y + 0.41f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						headPart.tag = "BodyPartHead";
 						bodyPart.tag = "BodyPartBody";
 					}
@@ -671,10 +671,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						headPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y + 0.27f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						bodyPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y + 0.17f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						headPart.tag = "Y_BodyPartHead";
 						bodyPart.tag = "Y_BodyPartBody";
 					}
@@ -682,10 +682,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						headPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y + 0.48f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						bodyPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y + 0.37f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						headPart.tag = "BodyPartHead";
 						bodyPart.tag = "BodyPartBody";
 					}
@@ -701,10 +701,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						upperBodyPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y + 0.7f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						lowerBodyPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y - 0.32f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						upperBodyPart.tag = "BodyPartUpperBody";
 						lowerBodyPart.tag = "BodyPartLowerBody";
 					}
@@ -712,10 +712,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						upperBodyPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y + 0.35f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						lowerBodyPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y - 0.22f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						upperBodyPart.tag = "Y_BodyPartUpperBody";
 						lowerBodyPart.tag = "Y_BodyPartLowerBody";
 					}
@@ -723,10 +723,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						upperBodyPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y + 0.61f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						lowerBodyPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x, selfTransform.position.y - 0.27f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						upperBodyPart.tag = "BodyPartUpperBody";
 						lowerBodyPart.tag = "BodyPartLowerBody";
 					}
@@ -742,10 +742,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						upperBodyLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.3f, selfTransform.position.y + 0.7f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						lowerBodyRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.32f, selfTransform.position.y + 0.4f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						upperBodyLeft.tag = "BodyPartUpperBodyLeft";
 						lowerBodyRight.tag = "BodyPartLowerBodyRight";
 					}
@@ -753,10 +753,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						upperBodyLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.155f, selfTransform.position.y + 0.355f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						lowerBodyRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.175f, selfTransform.position.y + 0.175f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						upperBodyLeft.tag = "Y_BodyPartUpperBodyLeft";
 						lowerBodyRight.tag = "Y_BodyPartLowerBodyRight";
 					}
@@ -764,10 +764,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						upperBodyLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.275f, selfTransform.position.y + 0.61f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						lowerBodyRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.225f, selfTransform.position.y + 0.35f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						upperBodyLeft.tag = "BodyPartUpperBodyLeft";
 						lowerBodyRight.tag = "BodyPartLowerBodyRight";
 					}
@@ -781,10 +781,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						lowerBodyLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.32f, selfTransform.position.y + 0.4f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						upperBodyRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.275f, selfTransform.position.y + 0.72f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						lowerBodyLeft.tag = "BodyPartLowerBodyLeft";
 						upperBodyRight.tag = "BodyPartUpperBodyRight";
 					}
@@ -792,10 +792,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						lowerBodyLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.17f, selfTransform.position.y + 0.17f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						upperBodyRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.15f, selfTransform.position.y + 0.36f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						lowerBodyLeft.tag = "Y_BodyPartLowerBodyLeft";
 						upperBodyRight.tag = "Y_BodyPartUpperBodyRight";
 					}
@@ -803,10 +803,10 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						lowerBodyLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.225f, selfTransform.position.y + 0.35f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						upperBodyRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.275f, selfTransform.position.y + 0.61f, 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						lowerBodyLeft.tag = "BodyPartLowerBodyLeft";
 						upperBodyRight.tag = "BodyPartUpperBodyRight";
 					}
@@ -832,16 +832,16 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						Transform shuriken = PoolManager.Pools["Spawner"].Spawn("Shuriken", 
 							selfTransform.position, 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						shuriken.name = "Shuriken_" + (i + 1).ToString();
 						shuriken.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], "Shuriken");
 					}
 					shurikenLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 						new Vector3(selfTransform.position.x, selfTransform.position.y + 0.15f, 0f), 
-						Quaternion.Euler(Vector3.zero)) as Transform;
+						Quaternion.Euler(Vector3.zero));
 					shurikenRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 						new Vector3(selfTransform.position.x + 0.14f, selfTransform.position.y - 0.12f, 0f), 
-						Quaternion.Euler(Vector3.zero)) as Transform;
+						Quaternion.Euler(Vector3.zero));
 					shurikenLeft.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Left");
 					shurikenRight.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Right");
 					shurikenLeft.tag = "ShurikenLeft";
@@ -854,10 +854,10 @@ public class Enemy_AI : MonoBehaviour {
 					GameManager.powerUpSlowCounter = "1";
 					slowLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 						new Vector3(selfTransform.position.x - 0.25f, selfTransform.position.y, 0f), 
-						Quaternion.Euler(Vector3.zero)) as Transform;
+						Quaternion.Euler(Vector3.zero));
 					slowRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 						new Vector3(selfTransform.position.x + 0.17f, selfTransform.position.y, 0f), 
-						Quaternion.Euler(Vector3.zero)) as Transform;
+						Quaternion.Euler(Vector3.zero));
 					slowLeft.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Left");
 					slowRight.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Right");
 					slowLeft.tag = "SlowLeft";
@@ -870,10 +870,10 @@ public class Enemy_AI : MonoBehaviour {
 					GameManager.powerUpSpeedUpCounter = "1";
 					speedUpLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 						new Vector3(selfTransform.position.x - 0.15f, selfTransform.position.y, 0f), 
-						Quaternion.Euler(Vector3.zero)) as Transform;
+						Quaternion.Euler(Vector3.zero));
 					speedUpRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 						new Vector3(selfTransform.position.x + 0.25f, selfTransform.position.y, 0f), 
-						Quaternion.Euler(Vector3.zero)) as Transform;
+						Quaternion.Euler(Vector3.zero));
 					speedUpLeft.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Left");
 					speedUpRight.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Right");
 					speedUpLeft.tag = "SpeedUpLeft";
@@ -886,10 +886,10 @@ public class Enemy_AI : MonoBehaviour {
 					GameManager.powerUpUltimateCounter = "1";
 					ultimateLeft = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 						new Vector3(selfTransform.position.x - 0.16f, selfTransform.position.y, 0f), 
-						Quaternion.Euler(Vector3.zero)) as Transform;
+						Quaternion.Euler(Vector3.zero));
 					ultimateRight = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 						new Vector3(selfTransform.position.x + 0.2f, selfTransform.position.y, 0f), 
-						Quaternion.Euler(Vector3.zero)) as Transform;
+						Quaternion.Euler(Vector3.zero));
 					ultimateLeft.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Left");
 					ultimateRight.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Right");
 					ultimateLeft.tag = "UltimateLeft";
@@ -1021,7 +1021,7 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						Transform bodyPart = PoolManager.Pools["Spawner"].Spawn("BodyPart", 
 							new Vector3(selfTransform.position.x + Random.Range(0, 0.3f), selfTransform.position.y + Random.Range(-0.4f, 0.3f), 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						bodyPart.GetComponent<tk2dSprite>().SetSprite("BodyPart_" + Random.Range(19, 22).ToString());
 						bodyPart.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, Random.Range(0f, 360f)));
 					}
@@ -1034,7 +1034,7 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						Transform bodyPart = PoolManager.Pools["Spawner"].Spawn("BodyPart", 
 							new Vector3(selfTransform.position.x + Random.Range(-0.3f, 0.1f), selfTransform.position.y + Random.Range(-0.4f, 0.5f), 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						bodyPart.GetComponent<tk2dSprite>().SetSprite("BodyPart_" + Random.Range(22, 25).ToString());
 						bodyPart.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, Random.Range(0f, 360f)));
 					}
@@ -1047,7 +1047,7 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						Transform bodyPart = PoolManager.Pools["Spawner"].Spawn("BodyPart", 
 							new Vector3(selfTransform.position.x + Random.Range(-0.1f, 0.3f), selfTransform.position.y + Random.Range(-0.45f, 0.5f), 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						bodyPart.GetComponent<tk2dSprite>().SetSprite("BodyPart_" + Random.Range(25, 28).ToString());
 						bodyPart.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, Random.Range(0f, 360f)));
 					}
@@ -1060,7 +1060,7 @@ public class Enemy_AI : MonoBehaviour {
 					{
 						Transform bodyPart = PoolManager.Pools["Spawner"].Spawn("BodyPart", 
 							new Vector3(selfTransform.position.x + Random.Range(-0.1f, 0.3f), selfTransform.position.y + Random.Range(-0.45f, 0.5f), 0f), 
-							Quaternion.Euler(Vector3.zero)) as Transform;
+							Quaternion.Euler(Vector3.zero));
 						bodyPart.GetComponent<tk2dSprite>().SetSprite("BodyPart_" + Random.Range(28, 31).ToString());
 						bodyPart.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, Random.Range(0f, 360f)));
 					}
@@ -1071,7 +1071,7 @@ public class Enemy_AI : MonoBehaviour {
 					isGrounded = false;
 					break;
 				default:
-					Transform standing = PoolManager.Pools["Spawner"].Spawn("EnemyStanding", this.selfTransform.position, this.selfTransform.rotation) as Transform;
+					Transform standing = PoolManager.Pools["Spawner"].Spawn("EnemyStanding", this.selfTransform.position, this.selfTransform.rotation);
 					standing.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Standing_1");
 					standing.GetComponent<tk2dSpriteAnimator>().Play(selfTransform.tag);
 					if(selfTransform.tag == "BlueMonster" || selfTransform.tag == "RedMonster")
@@ -1090,12 +1090,12 @@ public class Enemy_AI : MonoBehaviour {
 					standing.FindChild("Shadow").transform.position = new Vector3(selfTransform.position.x, -5.5f, 0f);
 					if(selfTransform.tag != "YellowMonster")
 					{
-						Transform para = PoolManager.Pools["Spawner"].Spawn("Parachute", new Vector3(selfTransform.position.x, selfTransform.position.y + 1f, 1f), selfTransform.rotation) as Transform;
+						Transform para = PoolManager.Pools["Spawner"].Spawn("Parachute", new Vector3(selfTransform.position.x, selfTransform.position.y + 1f, 1f), selfTransform.rotation);
 						para.localScale = new Vector3(1f, 1f, 1f);
 					}
 					else
 					{
-						Transform para = PoolManager.Pools["Spawner"].Spawn("Parachute", new Vector3(selfTransform.position.x, selfTransform.position.y + 0.55f, 1f), selfTransform.rotation) as Transform;
+						Transform para = PoolManager.Pools["Spawner"].Spawn("Parachute", new Vector3(selfTransform.position.x, selfTransform.position.y + 0.55f, 1f), selfTransform.rotation);
 						para.localScale = new Vector3(0.5f, 0.5f, 1f);
 					}
 					this.selfTransform.position = new Vector3(1000f, 1000f, 1f);
@@ -1196,7 +1196,7 @@ public class Enemy_AI : MonoBehaviour {
 							float randomScale = Random.Range(0.5f, 2f);
 							float randomX = selfTransform.position.x + Random.Range(-0.07f, 0.07f);
 							float randomY = selfTransform.position.y + Random.Range(-1f, 0f);
-							Transform blood = PoolManager.Pools["Spawner"].Spawn("Blood", new Vector3(randomX, randomY, 0f), Quaternion.Euler(Vector3.zero)) as Transform;
+							Transform blood = PoolManager.Pools["Spawner"].Spawn("Blood", new Vector3(randomX, randomY, 0f), Quaternion.Euler(Vector3.zero));
 							blood.localScale = new Vector3(randomScale, randomScale, 1f);
 							blood.rotation = Quaternion.Euler(new Vector3(0f, 0f, Random.Range(0f, 360f)));
 						}

@@ -2336,7 +2336,7 @@ public class GameManager : MonoBehaviour {
 				ObscuredPrefs.SetInt ("BestScore", bestScore);
 
 				if (PlayGameServices.isSignedIn ()) {
-					PlayGameServices.submitScore ("LEADERBOARD_ID_BEST_SCORE", (long)bestScore);
+					PlayGameServices.submitScore ("LEADERBOARD_ID_BEST_SCORE", bestScore);
 				}
 
 				new_Gameobject.SetActive (true);
@@ -2349,7 +2349,7 @@ public class GameManager : MonoBehaviour {
 				ObscuredPrefs.SetInt ("BestCombo", bestCombo);
 
 				if (PlayGameServices.isSignedIn ()) {
-					PlayGameServices.submitScore ("LEADERBOARD_ID_BEST_COMBO", (long)bestCombo);
+					PlayGameServices.submitScore ("LEADERBOARD_ID_BEST_COMBO", bestCombo);
 				}
 
 				newCombo_Gameobject.SetActive (true);
