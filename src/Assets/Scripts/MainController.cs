@@ -25,7 +25,7 @@ public class MainController : MonoBehaviour
 	private bool didAttack;
 
 	//sprite animator
-	private tk2dSpriteAnimator selfSprite;
+	private tk2dSpriteAnimator selfAnimator;
 
 	private float childPosition;
 	private float edgeLimit;
@@ -59,7 +59,7 @@ public class MainController : MonoBehaviour
 	void Start ()
 	{
 		selfTransform = this.transform;
-		selfSprite = GetComponent<tk2dSpriteAnimator>();
+		selfAnimator = GetComponent<tk2dSpriteAnimator>();
 		selfController = GetComponent<CharacterController>();
 
 		//movement values
@@ -73,7 +73,7 @@ public class MainController : MonoBehaviour
 
 		ultimateCounter = "0";
 
-		float valueA = 1.775f / ((float)Screen.height / (float)Screen.width);
+		float aspect = 1.775f / ((float)Screen.height / (float)Screen.width);
 
 		//reset local scale
 		selfTransform.localScale = new Vector3(1f / selfTransform.root.localScale.x, selfTransform.localScale.y, selfTransform.localScale.z);
@@ -84,9 +84,9 @@ public class MainController : MonoBehaviour
 		shadowX = shadowTransform.localScale.x;
 		selfX = selfTransform.localScale.x;
 
-		childPosition = 6.4f * valueA;
-		edgeLimit = 3.53f * valueA * selfX;
-		edgePosition = 2.87f * valueA * selfX;
+		childPosition = 6.4f * aspect;
+		edgeLimit = 3.53f * aspect * selfX;
+		edgePosition = 2.87f * aspect * selfX;
 	}
 
 	void FixedUpdate ()
@@ -167,7 +167,7 @@ public class MainController : MonoBehaviour
 		//check if character has grounded
 		if (selfController.isGrounded)
 		{
-			selfSprite.Play("Jump");
+			selfAnimator.Play("Jump");
 			childTransform.GetComponent<tk2dSpriteAnimator>().Play("Jump");
 			vSpeed = jumpSpeed;
 		}
@@ -225,7 +225,7 @@ public class MainController : MonoBehaviour
 				ultimateCounter = "1";
 
 				//bugs do ultimate animation
-				selfSprite.Play("Ultimate");
+				selfAnimator.Play("Ultimate");
 			}
 			else
 			{
@@ -235,7 +235,7 @@ public class MainController : MonoBehaviour
 				ultimateCounter = "0";
 
 				//play reset
-				selfSprite.Play("Reset");
+				selfAnimator.Play("Reset");
 			}
 
 			break;
@@ -258,7 +258,7 @@ public class MainController : MonoBehaviour
 					ultimateCounter = "0";
 
 					//play reset
-					selfSprite.Play("Reset");
+					selfAnimator.Play("Reset");
 				}
 			}
 
@@ -287,7 +287,7 @@ public class MainController : MonoBehaviour
 				ultimateCounter = "3";
 
 				//bugs do ultimate animation
-				selfSprite.Play("Ultimate");
+				selfAnimator.Play("Ultimate");
 			}
 			else
 			{
@@ -297,7 +297,7 @@ public class MainController : MonoBehaviour
 				ultimateCounter = "0";
 
 				//play reset
-				selfSprite.Play("Reset");
+				selfAnimator.Play("Reset");
 			}
 
 			break;
@@ -320,7 +320,7 @@ public class MainController : MonoBehaviour
 					ultimateCounter = "0";
 
 					//play reset
-					selfSprite.Play("Reset");
+					selfAnimator.Play("Reset");
 				}
 			}
 
@@ -470,7 +470,7 @@ public class MainController : MonoBehaviour
 
 			didHit = false;
 
-			selfSprite.Play("Attack");
+			selfAnimator.Play("Attack");
 			childTransform.GetComponent<tk2dSpriteAnimator>().Play("Attack");
 
 			attackDelay = 0f;
@@ -555,9 +555,9 @@ public class MainController : MonoBehaviour
 
 	private void AttackDetection ()
 	{
-		if (selfSprite.IsPlaying("Attack"))
+		if (selfAnimator.IsPlaying("Attack"))
 		{	//block detection key frame
-			switch (selfSprite.CurrentFrame.ToString())
+			switch (selfAnimator.CurrentFrame.ToString())
 			{
 			case "4":
 				hitBox_1.SetActive(true);
