@@ -1672,13 +1672,13 @@ public class GameManager : MonoBehaviour {
 			case "NormalScreen":
 				
 				//Load normalscreen texture;
-				TextAsset gameOverWideScreenBackTextAsset_2 = Resources.Load ("GameOver/GameOver_" + screenType + "_Atlas_" + textureType) as TextAsset;
-				Texture2D gameOverWideScreenTexture_2 = new Texture2D(0, 0, TextureFormat.ARGB32, false);
-				gameOverWideScreenTexture_2.LoadImage (gameOverWideScreenBackTextAsset_2.bytes);
-				gameOverWideScreenTexture_2.Apply (false, true);
+				TextAsset gameOverNormalScreenBackTextAsset = Resources.Load ("GameOver/GameOver_" + screenType + "_Atlas_" + textureType) as TextAsset;
+				Texture2D gameOverNormalScreenTexture = new Texture2D(0, 0, TextureFormat.ARGB32, false);
+				gameOverNormalScreenTexture.LoadImage (gameOverNormalScreenBackTextAsset.bytes);
+				gameOverNormalScreenTexture.Apply (false, true);
 				
 				//Sets gameover normalscreen texture;
-				gameOverNormalScreenMaterial.mainTexture = gameOverWideScreenTexture_2;
+				gameOverNormalScreenMaterial.mainTexture = gameOverNormalScreenTexture;
 				
 				if (score > 0) {
 					switch (animationType) {
@@ -2267,8 +2267,8 @@ public class GameManager : MonoBehaviour {
 						break;
 					}
 
-					tk2dSprite[] normalScreenSprites = medal_Gameobject.GetComponentsInChildren<tk2dSprite>();
-					foreach (tk2dSprite sprites in normalScreenSprites) {
+					tk2dSprite[] wideScreenSprites = medal_Gameobject.GetComponentsInChildren<tk2dSprite>();
+					foreach (tk2dSprite sprites in wideScreenSprites) {
 						switch (sprites.tag) {
 						case "Untagged":
 							sprites.SetSprite (atlases[medalAtlasIndex], animationType + "_" + sprites.name + "_" + screenType);
