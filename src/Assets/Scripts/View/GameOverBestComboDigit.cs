@@ -4,14 +4,14 @@ public class GameOverBestComboDigit : MonoBehaviour
 {
 	// Number of particular Digit
 	int numberIndex;
-	string scoreDigit;
+	string comboDigit;
 	tk2dSprite selfSprite;
 	 
 	void Awake ()
 	{
 		selfSprite = transform.GetComponent<tk2dSprite> ();
 		numberIndex = short.Parse (transform.name);
-		scoreDigit = "0";
+		comboDigit = "0";
 	}
 	
 	void Update ()
@@ -20,13 +20,13 @@ public class GameOverBestComboDigit : MonoBehaviour
 			// Get particular number 
 			if (GameOverBestComboText.gameOverBestComboNumber != "0") {
 				if (GameOverBestComboText.gameOverBestComboNumber.Length - numberIndex >= 0) {
-					scoreDigit = GameOverBestComboText.gameOverBestComboNumber.Substring (GameOverBestComboText.gameOverBestComboNumber.Length - numberIndex, 1);
+					comboDigit = GameOverBestComboText.gameOverBestComboNumber.Substring (GameOverBestComboText.gameOverBestComboNumber.Length - numberIndex, 1);
 				}
 			} else {
-				scoreDigit = "0";
+				comboDigit = "0";
 			}
 			// Change Sprite according screen type
-			selfSprite.SetSprite (scoreDigit + "_" + GameManager.screenType);
+			selfSprite.SetSprite (comboDigit + "_" + GameManager.screenType);
 		}
 	}
 }

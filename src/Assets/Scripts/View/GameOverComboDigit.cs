@@ -4,14 +4,14 @@ public class GameOverComboDigit : MonoBehaviour
 {
 	// Number of particular Digit
 	int numberIndex;
-    string scoreDigit;
+    string comboDigit;
 	tk2dSprite selfSprite;
 	 
 	void Awake ()
 	{
 		selfSprite = transform.GetComponent<tk2dSprite> ();
 		numberIndex = short.Parse (transform.name);
-		scoreDigit = "0";
+		comboDigit = "0";
 	}
 	
 	void Update ()
@@ -19,12 +19,12 @@ public class GameOverComboDigit : MonoBehaviour
 		if (GameManager.currentScene == CurrentScene.GameOver) {
 			// Get particular number 
 			if (GameOverComboText.gameOverComboNumber != "0") {
-				scoreDigit = GameOverComboText.gameOverComboNumber.Substring (GameOverComboText.gameOverComboNumber.Length - numberIndex, 1);
+				comboDigit = GameOverComboText.gameOverComboNumber.Substring (GameOverComboText.gameOverComboNumber.Length - numberIndex, 1);
 			} else {
-				scoreDigit = "0";
+				comboDigit = "0";
 			}
 			// Change Sprite according screen type
-			selfSprite.SetSprite (scoreDigit + "_" + GameManager.screenType);
+			selfSprite.SetSprite (comboDigit + "_" + GameManager.screenType);
 		}
 	}
 }
