@@ -84,8 +84,8 @@ public class GameOverComboText : MonoBehaviour {
 	}
 	
 	void numberLengthCheck(float x, float y) {
-		int scoreLength = gameOverComboNumber.Length;
-		switch (scoreLength.ToString()) {
+		int comboLength = gameOverComboNumber.Length;
+		switch (comboLength.ToString()) {
 			case "1" :
 				selfTransform.localPosition = new Vector2(y, selfTransform.localPosition.y);
 				
