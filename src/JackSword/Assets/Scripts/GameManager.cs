@@ -14,8 +14,8 @@ public class GameManager : MonoBehaviour {
 	private float spawnTime;
 	private float spawnTimer2;
 	private float spawnTime2;
-	private float spawnTimer3;
-	private float spawnTime3;
+	private float powerUpSpawnTimer;
+	private float powerUpSpawnTime;
 
 	private float spawnMaxX;
 	private float spawnMinX;
@@ -293,8 +293,8 @@ public class GameManager : MonoBehaviour {
 		spawnTimer2 = 0f;
 		spawnTime2 = Random.Range (0.5f, 3f);
 
-		spawnTimer3 = 0f;
-		spawnTime3 = Random.Range (20, 60);
+		powerUpSpawnTimer = 0f;
+		powerUpSpawnTime = Random.Range (20, 60);
 
 		layerOrder = 80;
 
@@ -996,7 +996,7 @@ public class GameManager : MonoBehaviour {
 		spawnTimer2 = 0f;
 		spawnTime2 = Random.Range (0.5f, 3f);
 
-		spawnTimer3 = 0f;
+		powerUpSpawnTimer = 0f;
 
 		layerOrder = 80;
 
@@ -2512,7 +2512,7 @@ public class GameManager : MonoBehaviour {
 
 		if (RunningRegularScreen ()) {
 			//Making the camera view bigger;
-			float aspect = 1.3333334f / ((float) Screen.height / (float) Screen.width);
+			float aspect = (4f / 3f) / ((float) Screen.height / Screen.width);
 			transform.root.localScale = new Vector3 (aspect, 1f, 1f);
 			scale = aspect;
 
@@ -2655,7 +2655,7 @@ public class GameManager : MonoBehaviour {
 		difficultyTimer += Time.deltaTime * slowSpeed;
 
 		if (enemyCount >= 15) {
-			spawnTimer3 = 20f;
+			powerUpSpawnTimer = 20f;
 			enemyCount = 0;
 		}
 		
@@ -3012,7 +3012,7 @@ public class GameManager : MonoBehaviour {
 		}
 		
 		//Power Ups;
-		if (spawnTimer3 >= 10f) {
+		if (powerUpSpawnTimer >= 10f) {
 			string powerUpType = Random.Range (7, 11).ToString ();
 			float xRandomizer = Random.Range (spawnMinX, spawnMaxX);
 			Transform newInstantiatedTransform = PoolManager.Pools["Spawner"].Spawn ("PowerUp", new Vector3 (xRandomizer, 6.3f, 0f), Quaternion.Euler (Vector3.zero));
@@ -3057,8 +3057,8 @@ public class GameManager : MonoBehaviour {
 				}
 				break;
 			}
-			spawnTimer3 = 0f;
-			spawnTime3 = Random.Range (15, 40);
+			powerUpSpawnTimer = 0f;
+			powerUpSpawnTime = Random.Range (15, 40);
 		}
 	}
 
@@ -3186,7 +3186,7 @@ public class GameManager : MonoBehaviour {
 
 	//Check screen type;
 	private bool RunningRegularScreen () {
-		if ((float)Screen.height / (float)Screen.width <= 1.72f) {
+		if ((float)Screen.height / Screen.width <= 1.72f) {
 			return true;
 		} else {
 			return false;
@@ -3194,7 +3194,7 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	private bool RunningWideScreen () {
-		if ((float)Screen.height / (float)Screen.width > 1.72f) {
+		if ((float)Screen.height / Screen.width > 1.72f) {
 			return true;
 		} else {
 			return false;
