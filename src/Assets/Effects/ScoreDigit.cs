@@ -19,7 +19,7 @@ public class ScoreDigit : MonoBehaviour {
 	void Update () {
 		if (GameManager.currentScene == CurrentScene.Gameplay) {
 			if (ScoreText.scoreNumber != "0") {
-				scoreDigit = ScoreText.scoreNumber.Substring(ScoreText.scoreNumber.Length - (numberIndex), 1);
+				scoreDigit = ScoreText.scoreNumber.Substring(ScoreText.scoreNumber.Length - numberIndex, 1);
 			}
 			else {
 				scoreDigit = "0";

@@ -73,7 +73,7 @@ public class MainController : MonoBehaviour
 
 		ultimateCounter = "0";
 
-		float aspect = 1.775f / ((float)Screen.height / (float)Screen.width);
+		float aspect = 1.775f / ((float)Screen.height / Screen.width);
 
 		//reset local scale
 		selfTransform.localScale = new Vector3(1f / selfTransform.root.localScale.x, selfTransform.localScale.y, selfTransform.localScale.z);
