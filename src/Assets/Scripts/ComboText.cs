@@ -87,13 +87,13 @@ public class ComboText : MonoBehaviour
 		}
 	}
 
-	private void numberLengthCheck(float x, float y)
+	private void numberLengthCheck(float multiplier, float startPosition)
 	{
 		int length = comboNumber.Length;
 		switch (length.ToString())
 		{
 		case "1":
-			selfTransform.localPosition = new Vector2(y, selfTransform.localPosition.y);
+			selfTransform.localPosition = new Vector2(startPosition, selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform)
 			{
 				if (child.name == "1")
@@ -107,7 +107,7 @@ public class ComboText : MonoBehaviour
 			}
 			break;
 		case "2":
-			selfTransform.localPosition = new Vector2(y + x, selfTransform.localPosition.y);
+			selfTransform.localPosition = new Vector2(startPosition + multiplier, selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform)
 			{
 				if (child.name == "1" || child.name == "2")
@@ -121,7 +121,7 @@ public class ComboText : MonoBehaviour
 			}
 			break;
 		case "3":
-			selfTransform.localPosition = new Vector2(y + x * 2f, selfTransform.localPosition.y);
+			selfTransform.localPosition = new Vector2(startPosition + multiplier * 2f, selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform)
 			{
 				if (child.name == "1" || child.name == "2" || child.name == "3")
@@ -135,7 +135,7 @@ public class ComboText : MonoBehaviour
 			}
 			break;
 		case "4":
-			selfTransform.localPosition = new Vector2(y + x * 3f, selfTransform.localPosition.y);
+			selfTransform.localPosition = new Vector2(startPosition + multiplier * 3f, selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform)
 			{
 				if (child.name == "5")
@@ -149,7 +149,7 @@ public class ComboText : MonoBehaviour
 			}
 			break;
 		case "5":
-			selfTransform.localPosition = new Vector2(y + x * 4f, selfTransform.localPosition.y);
+			selfTransform.localPosition = new Vector2(startPosition + multiplier * 4f, selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform)
 			{
 				child.gameObject.SetActive(true);

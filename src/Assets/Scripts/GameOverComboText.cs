@@ -83,11 +83,11 @@ public class GameOverComboText : MonoBehaviour {
 		}
 	}
 	
-	void numberLengthCheck(float x, float y) {
+	void numberLengthCheck(float multiplier, float startPosition) {
 		int comboLength = gameOverComboNumber.Length;
 		switch (comboLength.ToString()) {
 			case "1" :
-				selfTransform.localPosition = new Vector2(y, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "1") {
@@ -101,7 +101,7 @@ public class GameOverComboText : MonoBehaviour {
 				break;
 				
 			case "2" :
-				selfTransform.localPosition = new Vector2(y + x * 1f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 1f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "1" || child.name == "2") {
@@ -114,7 +114,7 @@ public class GameOverComboText : MonoBehaviour {
 				break;
 				
 			case "3" :
-				selfTransform.localPosition = new Vector2(y + x * 2f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 2f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "1" || child.name == "2" || child.name == "3") {
@@ -127,7 +127,7 @@ public class GameOverComboText : MonoBehaviour {
 				break;
 
 			case "4" :
-				selfTransform.localPosition = new Vector2(y + x * 3f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 3f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "5" || child.name == "6" || child.name == "7" || child.name == "8" || child.name == "9" || child.name == "10") {
@@ -140,7 +140,7 @@ public class GameOverComboText : MonoBehaviour {
 				break;
 				
 			case "5" :
-				selfTransform.localPosition = new Vector2(y + x * 4f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 4f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "6" || child.name == "7" || child.name == "8" || child.name == "9" || child.name == "10") {
@@ -153,7 +153,7 @@ public class GameOverComboText : MonoBehaviour {
 				break;
 				
 			case "6" :
-				selfTransform.localPosition = new Vector2(y + x * 5f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 5f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "7" || child.name == "8" || child.name == "9" || child.name == "10") {
@@ -166,7 +166,7 @@ public class GameOverComboText : MonoBehaviour {
 				break;
 				
 			case "7" :
-				selfTransform.localPosition = new Vector2(y + x * 6f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 6f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "8" || child.name == "9" || child.name == "10") {
@@ -179,7 +179,7 @@ public class GameOverComboText : MonoBehaviour {
 				break;
 				
 			case "8" :
-				selfTransform.localPosition = new Vector2(y + x * 7f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 7f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "9" || child.name == "10") {
@@ -192,7 +192,7 @@ public class GameOverComboText : MonoBehaviour {
 				break;
 				
 			case "9" :
-				selfTransform.localPosition = new Vector2(y + x * 8f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 8f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "10") {
@@ -205,7 +205,7 @@ public class GameOverComboText : MonoBehaviour {
 				break;
 				
 			case "10" :
-				selfTransform.localPosition = new Vector2(y + x * 9f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 9f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					child.gameObject.SetActive(true);

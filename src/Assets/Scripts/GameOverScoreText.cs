@@ -84,11 +84,11 @@ public class GameOverScoreText : MonoBehaviour {
 		}
 	}
 	
-	void numberLengthCheck(float x, float y) {
+	void numberLengthCheck(float multiplier, float startPosition) {
 		int scoreLength = gameOverScoreNumber.Length;
 		switch (scoreLength.ToString()) {
 			case "1" :
-				selfTransform.localPosition = new Vector2(y, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "1") {
@@ -102,7 +102,7 @@ public class GameOverScoreText : MonoBehaviour {
 				break;
 				
 			case "2" :
-				selfTransform.localPosition = new Vector2(y + x * 1f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 1f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "1" || child.name == "2") {
@@ -115,7 +115,7 @@ public class GameOverScoreText : MonoBehaviour {
 				break;
 				
 			case "3" :
-				selfTransform.localPosition = new Vector2(y + x * 2f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 2f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "1" || child.name == "2" || child.name == "3") {
@@ -128,7 +128,7 @@ public class GameOverScoreText : MonoBehaviour {
 				break;
 
 			case "4" :
-				selfTransform.localPosition = new Vector2(y + x * 3f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 3f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "5" || child.name == "6" || child.name == "7" || child.name == "8" || child.name == "9" || child.name == "10") {
@@ -141,7 +141,7 @@ public class GameOverScoreText : MonoBehaviour {
 				break;
 				
 			case "5" :
-				selfTransform.localPosition = new Vector2(y + x * 4f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 4f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "6" || child.name == "7" || child.name == "8" || child.name == "9" || child.name == "10") {
@@ -154,7 +154,7 @@ public class GameOverScoreText : MonoBehaviour {
 				break;
 				
 			case "6" :
-				selfTransform.localPosition = new Vector2(y + x * 5f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 5f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "7" || child.name == "8" || child.name == "9" || child.name == "10") {
@@ -167,7 +167,7 @@ public class GameOverScoreText : MonoBehaviour {
 				break;
 				
 			case "7" :
-				selfTransform.localPosition = new Vector2(y + x * 6f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 6f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "8" || child.name == "9" || child.name == "10") {
@@ -180,7 +180,7 @@ public class GameOverScoreText : MonoBehaviour {
 				break;
 				
 			case "8" :
-				selfTransform.localPosition = new Vector2(y + x * 7f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 7f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "9" || child.name == "10") {
@@ -193,7 +193,7 @@ public class GameOverScoreText : MonoBehaviour {
 				break;
 				
 			case "9" :
-				selfTransform.localPosition = new Vector2(y + x * 8f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 8f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					if (child.name == "10") {
@@ -206,7 +206,7 @@ public class GameOverScoreText : MonoBehaviour {
 				break;
 				
 			case "10" :
-				selfTransform.localPosition = new Vector2(y + x * 9f, selfTransform.localPosition.y);
+				selfTransform.localPosition = new Vector2(startPosition + multiplier * 9f, selfTransform.localPosition.y);
 				
 				foreach (Transform child in selfTransform) {
 					child.gameObject.SetActive(true);

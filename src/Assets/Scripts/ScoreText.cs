@@ -81,11 +81,11 @@ public class ScoreText : MonoBehaviour {
 		
 	}
 	
-	private void numberLengthCheck(float x,float y) {
+	private void numberLengthCheck(float multiplier,float startPosition) {
 	      int scoreLength = scoreNumber.Length;
 	      switch (scoreLength.ToString()) {
 	          case "1":
-	             selfTransform.localPosition = new Vector2(y, selfTransform.localPosition.y);
+	             selfTransform.localPosition = new Vector2(startPosition, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					if(t.name == "1")
@@ -95,7 +95,7 @@ public class ScoreText : MonoBehaviour {
 				}
 	             break;
 	          case "2":
-	              selfTransform.localPosition = new Vector2(y+x, selfTransform.localPosition.y);
+	              selfTransform.localPosition = new Vector2(startPosition+multiplier, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					if(t.name == "1" || t.name == "2")
@@ -105,7 +105,7 @@ public class ScoreText : MonoBehaviour {
 				}
 	              break;
 	          case "3":
-	             selfTransform.localPosition = new Vector2(y+x*2, selfTransform.localPosition.y);
+	             selfTransform.localPosition = new Vector2(startPosition+multiplier*2, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					if(t.name == "1" || t.name == "2" || t.name == "3")
@@ -115,7 +115,7 @@ public class ScoreText : MonoBehaviour {
 				}
 	              break;
 	         case "4":
-	             selfTransform.localPosition = new Vector2(y+x*3, selfTransform.localPosition.y);
+	             selfTransform.localPosition = new Vector2(startPosition+multiplier*3, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					if(t.name == "5" || t.name == "6" || t.name == "7" || t.name == "8" || t.name == "9" || t.name == "10")
@@ -125,7 +125,7 @@ public class ScoreText : MonoBehaviour {
 				}
 	              break;
 	        case "5":
-	             selfTransform.localPosition = new Vector2(y+x*4, selfTransform.localPosition.y);
+	             selfTransform.localPosition = new Vector2(startPosition+multiplier*4, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					if(t.name == "6" || t.name == "7" || t.name == "8" || t.name == "9" || t.name == "10")
@@ -135,7 +135,7 @@ public class ScoreText : MonoBehaviour {
 				}
 	              break;
 	         case "6":
-	             selfTransform.localPosition = new Vector2(y+x*5, selfTransform.localPosition.y);
+	             selfTransform.localPosition = new Vector2(startPosition+multiplier*5, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					if(t.name == "7" || t.name == "8" || t.name == "9" || t.name == "10")
@@ -145,7 +145,7 @@ public class ScoreText : MonoBehaviour {
 				}
 	              break;
 	         case "7":
-	             selfTransform.localPosition = new Vector2(y+x*6, selfTransform.localPosition.y);
+	             selfTransform.localPosition = new Vector2(startPosition+multiplier*6, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					if(t.name == "8" || t.name == "9" || t.name == "10")
@@ -155,7 +155,7 @@ public class ScoreText : MonoBehaviour {
 				}
 	              break;
 	          case "8":
-	             selfTransform.localPosition = new Vector2(y+x*7, selfTransform.localPosition.y);
+	             selfTransform.localPosition = new Vector2(startPosition+multiplier*7, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					if(t.name == "9" || t.name == "10")
@@ -165,7 +165,7 @@ public class ScoreText : MonoBehaviour {
 				}
 	              break;
 	         case "9":
-	             selfTransform.localPosition = new Vector2(y+x*8, selfTransform.localPosition.y);
+	             selfTransform.localPosition = new Vector2(startPosition+multiplier*8, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					if(t.name == "10")
@@ -175,7 +175,7 @@ public class ScoreText : MonoBehaviour {
 				}
 	              break;
 	         case "10":
-	             selfTransform.localPosition = new Vector2(y+x*9, selfTransform.localPosition.y);
+	             selfTransform.localPosition = new Vector2(startPosition+multiplier*9, selfTransform.localPosition.y);
 	            foreach (Transform t in selfTransform)
 				{
 					t.gameObject.SetActive(true);

@@ -83,14 +83,14 @@ public class GameOverBestScoreText : MonoBehaviour
 	}
 	
 	// Method to adjust positions of number objects accoring to best score number lenght
-	void numberLengthCheck (float x, float y)
+	void numberLengthCheck (float multiplier, float startPosition)
 	{
 		string length = gameOverBestScoreNumber.Length.ToString ();
 		
 		switch (length) {
 		case "1":
-			crown.localPosition = new Vector2 (y, crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y, selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition, crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition, selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
 				if (child.name == "1") {
 					child.gameObject.SetActive (true);
@@ -101,8 +101,8 @@ public class GameOverBestScoreText : MonoBehaviour
 			
 			break;
 		case "2":
-			crown.localPosition = new Vector2 (y - (x * 1), crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y + (x * 1), selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition - (multiplier * 1), crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition + (multiplier * 1), selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
 				if (child.name == "1" || child.name == "2") {
 					child.gameObject.SetActive (true);
@@ -112,8 +112,8 @@ public class GameOverBestScoreText : MonoBehaviour
 			}
 			break;
 		case "3":
-			crown.localPosition = new Vector2 (y - (x * 2), crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y + (x * 2), selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition - (multiplier * 2), crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition + (multiplier * 2), selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
 				if (child.name == "1" || child.name == "2" || child.name == "3") {
 					child.gameObject.SetActive (true);
@@ -123,8 +123,8 @@ public class GameOverBestScoreText : MonoBehaviour
 			}
 			break;
 		case "4":
-			crown.localPosition = new Vector2 (y - (x * 3), crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y + (x * 3), selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition - (multiplier * 3), crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition + (multiplier * 3), selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
 				if (child.name == "5" || child.name == "6" || child.name == "7" || child.name == "8" || child.name == "9" || child.name == "10") {
                     child.gameObject.SetActive(false);
@@ -134,8 +134,8 @@ public class GameOverBestScoreText : MonoBehaviour
 			}
 			break;
 		case "5":
-			crown.localPosition = new Vector2 (y - (x * 4), crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y + (x * 4), selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition - (multiplier * 4), crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition + (multiplier * 4), selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
 				if (child.name == "6" || child.name == "7" || child.name == "8" || child.name == "9" || child.name == "10") {
                     child.gameObject.SetActive(false);
@@ -145,8 +145,8 @@ public class GameOverBestScoreText : MonoBehaviour
 			}
 			break;
 		case "6":
-			crown.localPosition = new Vector2 (y - (x * 5), crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y + (x * 5), selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition - (multiplier * 5), crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition + (multiplier * 5), selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
 				if (child.name == "7" || child.name == "8" || child.name == "9" || child.name == "10") {
                     child.gameObject.SetActive(false);
@@ -156,8 +156,8 @@ public class GameOverBestScoreText : MonoBehaviour
 			}
 			break;
 		case "7":
-			crown.localPosition = new Vector2 (y - (x * 6), crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y + (x * 6), selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition - (multiplier * 6), crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition + (multiplier * 6), selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
 				if (child.name == "8" || child.name == "9" || child.name == "10") {
                     child.gameObject.SetActive(false);
@@ -167,8 +167,8 @@ public class GameOverBestScoreText : MonoBehaviour
 			}
 			break;
 		case "8":
-			crown.localPosition = new Vector2 (y - (x * 7), crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y + (x * 7), selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition - (multiplier * 7), crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition + (multiplier * 7), selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
 				if (child.name == "9" || child.name == "10") {
                     child.gameObject.SetActive(false);
@@ -178,8 +178,8 @@ public class GameOverBestScoreText : MonoBehaviour
 			}
 			break;
 		case "9":
-			crown.localPosition = new Vector2 (y - (x * 8), crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y + (x * 8), selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition - (multiplier * 8), crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition + (multiplier * 8), selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
 				if (child.name == "10") {
                     child.gameObject.SetActive(false);
@@ -189,8 +189,8 @@ public class GameOverBestScoreText : MonoBehaviour
 			}
 			break;
 		case "10":
-			crown.localPosition = new Vector2 (y - (x * 9), crown.localPosition.y);
-			selfTransform.localPosition = new Vector2 (y + (x * 9), selfTransform.localPosition.y);
+			crown.localPosition = new Vector2 (startPosition - (multiplier * 9), crown.localPosition.y);
+			selfTransform.localPosition = new Vector2 (startPosition + (multiplier * 9), selfTransform.localPosition.y);
 			foreach (Transform child in selfTransform) {
  					child.gameObject.SetActive (true);
 			}
