@@ -22,9 +22,9 @@ public class ScoreText : MonoBehaviour {
 			startPosition = 0f;
 			multiplier = 0.4f;
 			foreach (Transform trans in transform){
-				int name = short.Parse(trans.name);
+				int numberIndex = short.Parse(trans.name);
 				if(trans.name != "1")
-					trans.localPosition = new Vector2(-2.7f-(multiplier*(name-1)),0);
+					trans.localPosition = new Vector2(-2.7f-(multiplier*(numberIndex-1)),0);
 			}
 			break;
 		case "NormalScreen":
@@ -32,9 +32,9 @@ public class ScoreText : MonoBehaviour {
 			startPosition = -0.45f;
 			multiplier = 0.5f;
 			foreach (Transform trans in transform){
-				int name = short.Parse(trans.name);
+				int numberIndex = short.Parse(trans.name);
 				if(trans.name != "1")				
-					trans.localPosition = new Vector2(-2.7f-(multiplier*(name-1)),0);
+					trans.localPosition = new Vector2(-2.7f-(multiplier*(numberIndex-1)),0);
 			}
 			break;
 		}	
@@ -49,9 +49,9 @@ public class ScoreText : MonoBehaviour {
 				startPosition = 0f;
 				multiplier = 0.4f;
 				foreach (Transform trans in transform){
-					int name = short.Parse(trans.name);
+					int numberIndex = short.Parse(trans.name);
 					if(trans.name != "1")
-						trans.localPosition = new Vector2(-2.7f-(multiplier*(name-1)),0);
+						trans.localPosition = new Vector2(-2.7f-(multiplier*(numberIndex-1)),0);
 				}
 			}	
 			break;
@@ -62,9 +62,9 @@ public class ScoreText : MonoBehaviour {
 				startPosition = -0.45f;
 				multiplier = 0.5f;
 				foreach (Transform trans in transform){
-					int name = short.Parse(trans.name);
+					int numberIndex = short.Parse(trans.name);
 					if(trans.name != "1")				
-						trans.localPosition = new Vector2(-2.7f-(multiplier*(name-1)),0);
+						trans.localPosition = new Vector2(-2.7f-(multiplier*(numberIndex-1)),0);
 				}
 			}	
 			break;
