@@ -615,43 +615,43 @@ public class Enemy_AI : MonoBehaviour {
 				switch(randomRipEffect)
 				{
 				case "1":
-					Transform leftPart_1 = null;
-					Transform rightPart_1 = null;
+					Transform leftPart = null;
+					Transform rightPart = null;
 					if(selfTransform.tag == "BlueMonster" || selfTransform.tag == "RedMonster")
 					{
-						leftPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
+						leftPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.45f, selfTransform.position.y + 0.4f, 0f), 
 							Quaternion.Euler(Vector3.zero));
-						rightPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
+						rightPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.45f, selfTransform.position.y + 0.4f, 0f), 
 							Quaternion.Euler(Vector3.zero));
-						leftPart_1.tag = "BodyPartLeft";
-						rightPart_1.tag = "BodyPartRight";
+						leftPart.tag = "BodyPartLeft";
+						rightPart.tag = "BodyPartRight";
 					}
 					if(selfTransform.tag == "YellowMonster")
 					{
-						leftPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
+						leftPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.215f, selfTransform.position.y + 0.17f, 0f), 
 							Quaternion.Euler(Vector3.zero));
-						rightPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
+						rightPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.215f, selfTransform.position.y + 0.17f, 0f), 
 							Quaternion.Euler(Vector3.zero));
-						leftPart_1.tag = "Y_BodyPartLeft";
-						rightPart_1.tag = "Y_BodyPartRight";
+						leftPart.tag = "Y_BodyPartLeft";
+						rightPart.tag = "Y_BodyPartRight";
 					}
 					if(selfTransform.tag != "BlueMonster" && selfTransform.tag != "RedMonster" && selfTransform.tag != "YellowMonster")
 					{
-						leftPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
+						leftPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Left", 
 							new Vector3(selfTransform.position.x - 0.35f, selfTransform.position.y + 0.35f, 0f), 
 							Quaternion.Euler(Vector3.zero));
-						rightPart_1 = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
+						rightPart = PoolManager.Pools["Spawner"].Spawn("GreenNinja_Right", 
 							new Vector3(selfTransform.position.x + 0.3f, selfTransform.position.y + 0.35f, 0f), 
 							Quaternion.Euler(Vector3.zero));
-						leftPart_1.tag = "BodyPartLeft";
-						rightPart_1.tag = "BodyPartRight";
+						leftPart.tag = "BodyPartLeft";
+						rightPart.tag = "BodyPartRight";
 					}
-					leftPart_1.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Left");
-					rightPart_1.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Right");
+					leftPart.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Left");
+					rightPart.GetComponent<tk2dSprite>().SetSprite(atlases[atlasIndex], selfTransform.tag + "_Half_Right");
 					break;
 				case "2":
 					Transform headPart = null;
