@@ -35,9 +35,9 @@ public class Splash : MonoBehaviour {
 	}
 	
 	private void TextureCheck () {
-        TextAsset bytes = Resources.Load("Splash/Splash_"+textureType) as TextAsset;
+        TextAsset splashTextAsset = Resources.Load("Splash/Splash_"+textureType) as TextAsset;
         Texture2D tex = new Texture2D(0, 0, TextureFormat.ARGB32, false);
-        tex.LoadImage(bytes.bytes);
+        tex.LoadImage(splashTextAsset.bytes);
         tex.Apply (false, true);
         Sprite sp = Sprite.Create(tex,new Rect(0,0,tex.width,tex.height),new Vector2(0.5f,0.5f),pixelToUnit);
         sprite.sprite = sp;
