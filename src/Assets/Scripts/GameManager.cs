@@ -3165,9 +3165,9 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	//Called whenever game is paused/resumed;
-	private void OnApplicationPause (bool p) {
+	private void OnApplicationPause (bool pauseStatus) {
 		//Game is paused when user put to background;
-		if (p) {
+		if (pauseStatus) {
 			if (currentScene == CurrentScene.Gameplay) {
 				if (gameplayCounter == "2") {
 					//Changing scene destination to pause;
