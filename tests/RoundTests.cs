@@ -243,11 +243,11 @@ public class RoundTests
 	{
 		List<(float, string)> spawns = new List<(float, string)> ();
 		HashSet<Transform> seen = new HashSet<Transform> ();
-		for (int frame = 0; frame < seconds * 60; frame++) {
+		for (int frame = 0; frame < seconds / Host.FrameTime; frame++) {
 			Scene.Frames (1);
 			foreach (Transform t in Game.Pool.transform)
 				if (t.gameObject.activeSelf && (t.name == "Enemy" || t.name == "PowerUp") && seen.Add (t))
-					spawns.Add ((frame / 60f, t.tag));
+					spawns.Add ((frame * Host.FrameTime, t.tag));
 			if (frame % 90 == 89) {
 				Game.Pool.DespawnAll ();
 				seen.Clear ();
