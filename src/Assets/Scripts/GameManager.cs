@@ -1217,7 +1217,7 @@ public class GameManager : MonoBehaviour {
 			}
 			
 			if (combo >= 1) {
-				Transform comboTransform = PoolManager.Pools["Spawner"].Spawn ("Combo", enemyTransform[(enemyTransform.Count - 1)].position, Quaternion.Euler (new Vector3 (0f, 0f, Random.Range (-15f, 15f))));
+				Transform comboTransform = PoolManager.Pools["Spawner"].Spawn ("Combo", enemyTransform[enemyTransform.Count - 1].position, Quaternion.Euler (new Vector3 (0f, 0f, Random.Range (-15f, 15f))));
 				if (comboTransform.tag == "Untagged") {
 					tk2dSprite[] comboSprite = comboTransform.GetComponentsInChildren<tk2dSprite>();
 					

@@ -14,7 +14,7 @@ public class GameOverComboText : MonoBehaviour {
 	
 	void Start () {
 		switch (GameManager.screenType) {
-			case ("WideScreen") :
+			case "WideScreen" :
 				selfTransform.localPosition = new Vector2(0f, 0f);
 				startPosition = 0f;
 				multiplier = 0.18f;
@@ -26,7 +26,7 @@ public class GameOverComboText : MonoBehaviour {
 				
 				break;
 				
-			case ("NormalScreen") :
+			case "NormalScreen" :
 				selfTransform.localPosition = new Vector2(0f, 0f);
 				startPosition = 0f;
 				multiplier = 0.24f;
@@ -42,7 +42,7 @@ public class GameOverComboText : MonoBehaviour {
 	
 	void OnEnable() {
 		switch (GameManager.screenType) {
-			case ("WideScreen") :
+			case "WideScreen" :
 				if (selfTransform.localPosition.x != 0f) {
 					selfTransform.localPosition = new Vector2(0f, 0f);
 					startPosition = 0f;
@@ -58,7 +58,7 @@ public class GameOverComboText : MonoBehaviour {
 				
 				break;
 				
-			case ("NormalScreen") :
+			case "NormalScreen" :
 				if (selfTransform.localPosition.x != 0f) {
 					selfTransform.localPosition = new Vector2(0f, 0f);
 					startPosition = 0f;

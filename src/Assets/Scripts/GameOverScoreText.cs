@@ -15,7 +15,7 @@ public class GameOverScoreText : MonoBehaviour {
 	
 	void Start () {
 		switch (GameManager.screenType) {
-			case ("WideScreen") :
+			case "WideScreen" :
 				selfTransform.localPosition = new Vector2(0f, 0f);
 				startPosition = 0f;
 				multiplier = 0.18f;
@@ -27,7 +27,7 @@ public class GameOverScoreText : MonoBehaviour {
 				
 				break;
 				
-			case ("NormalScreen") :
+			case "NormalScreen" :
 				selfTransform.localPosition = new Vector2(0f, 0f);
 				startPosition = 0f;
 				multiplier = 0.24f;
@@ -43,7 +43,7 @@ public class GameOverScoreText : MonoBehaviour {
 	
 	void OnEnable() {
 		switch (GameManager.screenType) {
-			case ("WideScreen") :
+			case "WideScreen" :
 				if (selfTransform.localPosition.x != 0f) {
 					selfTransform.localPosition = new Vector2(0f, 0f);
 					startPosition = 0f;
@@ -59,7 +59,7 @@ public class GameOverScoreText : MonoBehaviour {
 				
 				break;
 				
-			case ("NormalScreen") :
+			case "NormalScreen" :
 				if (selfTransform.localPosition.x != 0f) {
 					selfTransform.localPosition = new Vector2(0f, 0f);
 					startPosition = 0f;

@@ -596,8 +596,8 @@ public class RipEffect : MonoBehaviour {
 				break;
 			}
 
-			float posX = selfTransform.position.x + (Random.Range(bodyPartMinX, bodyPartMaxX));
-			float posY = selfTransform.position.y + (Random.Range(bodyPartMinY, bodyPartMaxY));
+			float posX = selfTransform.position.x + Random.Range(bodyPartMinX, bodyPartMaxX);
+			float posY = selfTransform.position.y + Random.Range(bodyPartMinY, bodyPartMaxY);
 
 			Transform effectPart = PoolManager.Pools["Spawner"].Spawn("BodyPart", new Vector3(posX, posY, 0), Quaternion.Euler(Vector3.zero));
 			effectPart.GetComponent<tk2dSprite>().SetSprite("BodyPart_" + randomSprite);
