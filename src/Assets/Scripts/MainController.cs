@@ -16,7 +16,7 @@ public class MainController : MonoBehaviour
 	private float gravity;
 	private float jumpSpeed;
 	private float vSpeed;
-	private float WalkSpeed;
+	private float walkSpeed;
 
 	//attack variables
 	private float attackDelay;
@@ -67,7 +67,7 @@ public class MainController : MonoBehaviour
 		gravity = 10.0f;
 		jumpSpeed = 14f;
 		vSpeed = 0;
-		WalkSpeed = 10.0f;
+		walkSpeed = 10.0f;
 
 		attackDelay = 0.29f;
 
@@ -157,7 +157,7 @@ public class MainController : MonoBehaviour
 			selfTransform.localScale = new Vector3(-selfX, 1f, 1f);
 		}
 
-		moveDirection.x *= WalkSpeed;
+		moveDirection.x *= walkSpeed;
 
 		//apply gravity and movement
 		vSpeed -= gravity * Time.deltaTime;
