@@ -144,7 +144,7 @@ public class Enemy_AI : MonoBehaviour {
 			bloodMaxY = -0.25f;
 			break;
 		}
-		StartCoroutine(wait());
+		StartCoroutine(SetUpByTag());
 	}
 	
 	void Update()
@@ -1206,7 +1206,7 @@ public class Enemy_AI : MonoBehaviour {
 		}
 	}
 	
-	private IEnumerator wait()
+	private IEnumerator SetUpByTag()
 	{
 		shadowTransform.position = new Vector3(selfTransform.position.x, -5.5f, 0f);
 		shadowTransform.localScale = Vector3.zero;
