@@ -1219,69 +1219,69 @@ public class GameManager : MonoBehaviour {
 			if (combo >= 1) {
 				Transform comboTransform = PoolManager.Pools["Spawner"].Spawn ("Combo", enemyTransform[enemyTransform.Count - 1].position, Quaternion.Euler (new Vector3 (0f, 0f, Random.Range (-15f, 15f))));
 				if (comboTransform.tag == "Untagged") {
-					tk2dSprite[] comboSprite = comboTransform.GetComponentsInChildren<tk2dSprite>();
+					tk2dSprite[] comboSprites = comboTransform.GetComponentsInChildren<tk2dSprite>();
 					
 					switch (screenType) {
 					case "WideScreen":
-						foreach (tk2dSprite comboSprites in comboSprite) {
-							switch (comboSprites.name) {
+						foreach (tk2dSprite comboSprite in comboSprites) {
+							switch (comboSprite.name) {
 							case "Base":
-								comboSprites.SetSprite (atlases[5], "ComboBase_" + screenType);
+								comboSprite.SetSprite (atlases[5], "ComboBase_" + screenType);
 								break;
 							case "OO":
-								comboSprites.SetSprite (atlases[5], "O_" + screenType);
+								comboSprite.SetSprite (atlases[5], "O_" + screenType);
 								break;
 							case "B":
-								comboSprites.SetSprite (atlases[5], "B_" + screenType);
+								comboSprite.SetSprite (atlases[5], "B_" + screenType);
 								break;
 							case "C":
-								comboSprites.SetSprite (atlases[5], "C_" + screenType);
+								comboSprite.SetSprite (atlases[5], "C_" + screenType);
 								break;
 							case "M":
-								comboSprites.SetSprite (atlases[5], "M_" + screenType);
+								comboSprite.SetSprite (atlases[5], "M_" + screenType);
 								break;
 							case "O":
-								comboSprites.SetSprite (atlases[5], "O_" + screenType);
+								comboSprite.SetSprite (atlases[5], "O_" + screenType);
 								break;
 							case "X":
-								comboSprites.SetSprite (atlases[5], "X_" + screenType);
+								comboSprite.SetSprite (atlases[5], "X_" + screenType);
 								break;
 							default:
-								comboSprites.SetSprite (atlases[5], comboSprites.name + "_Combo_" + screenType);
+								comboSprite.SetSprite (atlases[5], comboSprite.name + "_Combo_" + screenType);
 								break;
 							}
-							comboSprites.tag = screenType;
+							comboSprite.tag = screenType;
 						}
 						break;
 					case "NormalScreen":
-						foreach (tk2dSprite comboSprites in comboSprite) {
-							switch (comboSprites.name) {
+						foreach (tk2dSprite comboSprite in comboSprites) {
+							switch (comboSprite.name) {
 							case "Base":
-								comboSprites.SetSprite (atlases[4], "ComboBase_" + screenType);
+								comboSprite.SetSprite (atlases[4], "ComboBase_" + screenType);
 								break;
 							case "OO":
-								comboSprites.SetSprite (atlases[4], "O_" + screenType);
+								comboSprite.SetSprite (atlases[4], "O_" + screenType);
 								break;
 							case "B":
-								comboSprites.SetSprite (atlases[4], "B_" + screenType);
+								comboSprite.SetSprite (atlases[4], "B_" + screenType);
 								break;
 							case "C":
-								comboSprites.SetSprite (atlases[4], "C_" + screenType);
+								comboSprite.SetSprite (atlases[4], "C_" + screenType);
 								break;
 							case "M":
-								comboSprites.SetSprite (atlases[4], "M_" + screenType);
+								comboSprite.SetSprite (atlases[4], "M_" + screenType);
 								break;
 							case "O":
-								comboSprites.SetSprite (atlases[4], "O_" + screenType);
+								comboSprite.SetSprite (atlases[4], "O_" + screenType);
 								break;
 							case "X":
-								comboSprites.SetSprite (atlases[4], "X_" + screenType);
+								comboSprite.SetSprite (atlases[4], "X_" + screenType);
 								break;
 							default:
-								comboSprites.SetSprite (atlases[4], comboSprites.name + "_Combo_" + screenType);
+								comboSprite.SetSprite (atlases[4], comboSprite.name + "_Combo_" + screenType);
 								break;
 							}
-							comboSprites.tag = screenType;
+							comboSprite.tag = screenType;
 						}
 						break;
 					}
