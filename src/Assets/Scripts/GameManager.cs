@@ -1962,13 +1962,13 @@ public class GameManager : MonoBehaviour {
 					}
 
 					tk2dSprite[] normalScreenSprites = medal_Gameobject.GetComponentsInChildren<tk2dSprite>();
-					foreach (tk2dSprite sprites in normalScreenSprites) {
-						switch (sprites.tag) {
+					foreach (tk2dSprite sprite in normalScreenSprites) {
+						switch (sprite.tag) {
 						case "Untagged":
-							sprites.SetSprite (atlases[medalAtlasIndex], animationType + "_" + sprites.name + "_" + screenType);
+							sprite.SetSprite (atlases[medalAtlasIndex], animationType + "_" + sprite.name + "_" + screenType);
 							break;
 						default:
-							sprites.SetSprite (atlases[medalAtlasIndex], animationType + "_" + sprites.tag + "_" + screenType);
+							sprite.SetSprite (atlases[medalAtlasIndex], animationType + "_" + sprite.tag + "_" + screenType);
 							break;
 						}
 					}
@@ -2268,13 +2268,13 @@ public class GameManager : MonoBehaviour {
 					}
 
 					tk2dSprite[] wideScreenSprites = medal_Gameobject.GetComponentsInChildren<tk2dSprite>();
-					foreach (tk2dSprite sprites in wideScreenSprites) {
-						switch (sprites.tag) {
+					foreach (tk2dSprite sprite in wideScreenSprites) {
+						switch (sprite.tag) {
 						case "Untagged":
-							sprites.SetSprite (atlases[medalAtlasIndex], animationType + "_" + sprites.name + "_" + screenType);
+							sprite.SetSprite (atlases[medalAtlasIndex], animationType + "_" + sprite.name + "_" + screenType);
 							break;
 						default:
-							sprites.SetSprite (atlases[medalAtlasIndex], animationType + "_" + sprites.tag + "_" + screenType);
+							sprite.SetSprite (atlases[medalAtlasIndex], animationType + "_" + sprite.tag + "_" + screenType);
 							break;
 						}
 					}
@@ -2474,34 +2474,34 @@ public class GameManager : MonoBehaviour {
 
 			//Find sprites attached to gameobject and change texture and size set by manual;
 			tk2dSprite[] menuSprites = menu_Transform.GetComponentsInChildren<tk2dSprite>();
-			foreach (tk2dSprite sprites in menuSprites) {
-				sprites.SetSprite (atlases[3], "Menu" + sprites.name + "_" + screenType);
+			foreach (tk2dSprite sprite in menuSprites) {
+				sprite.SetSprite (atlases[3], "Menu" + sprite.name + "_" + screenType);
 			}
 
 			tk2dSprite[] scoreUISprites = scoreUI_Gameobject.GetComponentsInChildren<tk2dSprite>();
-			foreach (tk2dSprite sprites in scoreUISprites) {
-				if (sprites.name == "10") {
-					sprites.SetSprite (atlases[5], "0_" + screenType);
+			foreach (tk2dSprite sprite in scoreUISprites) {
+				if (sprite.name == "10") {
+					sprite.SetSprite (atlases[5], "0_" + screenType);
 				} else {
-					sprites.SetSprite (atlases[5], sprites.name + "_" + screenType);
+					sprite.SetSprite (atlases[5], sprite.name + "_" + screenType);
 				}
 			}
 			
 			tk2dSprite[] gameOverSprites = gameOver_Gameobject.GetComponentsInChildren<tk2dSprite>();
-			foreach (tk2dSprite sprites in gameOverSprites) {
-				if (sprites.tag == "Number") {
-					if (sprites.name == "10") {
-						sprites.SetSprite (atlases[5], "0_" + screenType);
+			foreach (tk2dSprite sprite in gameOverSprites) {
+				if (sprite.tag == "Number") {
+					if (sprite.name == "10") {
+						sprite.SetSprite (atlases[5], "0_" + screenType);
 					} else {
-						sprites.SetSprite (atlases[5], sprites.name + "_" + screenType);
+						sprite.SetSprite (atlases[5], sprite.name + "_" + screenType);
 					}
 				}
 				
-				if (sprites.tag == "Text") {
-					if (sprites.name == "CrownSprite") {
-						sprites.SetSprite (atlases[7], "Best_" + screenType);
+				if (sprite.tag == "Text") {
+					if (sprite.name == "CrownSprite") {
+						sprite.SetSprite (atlases[7], "Best_" + screenType);
 					} else {
-						sprites.SetSprite (atlases[7], sprites.name + "_" + screenType);
+						sprite.SetSprite (atlases[7], sprite.name + "_" + screenType);
 					}
 				}
 			}
@@ -2568,34 +2568,34 @@ public class GameManager : MonoBehaviour {
 			
 			//Find sprites attached to gameobject and change texture and size set by manual;
 			tk2dSprite[] menuSprites = menu_Transform.GetComponentsInChildren<tk2dSprite>();
-			foreach (tk2dSprite sprites in menuSprites) {
-				sprites.SetSprite (atlases[2], "Menu" + sprites.name + "_" + screenType);
+			foreach (tk2dSprite sprite in menuSprites) {
+				sprite.SetSprite (atlases[2], "Menu" + sprite.name + "_" + screenType);
 			}
 			
 			tk2dSprite[] scoreUISprites = scoreUI_Gameobject.GetComponentsInChildren<tk2dSprite>();
-			foreach (tk2dSprite sprites in scoreUISprites) {
-				if (sprites.name == "10") {
-					sprites.SetSprite (atlases[4], "0_" + screenType);
+			foreach (tk2dSprite sprite in scoreUISprites) {
+				if (sprite.name == "10") {
+					sprite.SetSprite (atlases[4], "0_" + screenType);
 				} else {
-					sprites.SetSprite (atlases[4], sprites.name + "_" + screenType);
+					sprite.SetSprite (atlases[4], sprite.name + "_" + screenType);
 				}
 			}
 			
 			tk2dSprite[] gameOverSprites = gameOver_Gameobject.GetComponentsInChildren<tk2dSprite>();
-			foreach (tk2dSprite sprites in gameOverSprites) {
-				if (sprites.tag == "Number") {
-					if (sprites.name == "10") {
-						sprites.SetSprite (atlases[4], "0_" + screenType);
+			foreach (tk2dSprite sprite in gameOverSprites) {
+				if (sprite.tag == "Number") {
+					if (sprite.name == "10") {
+						sprite.SetSprite (atlases[4], "0_" + screenType);
 					} else {
-						sprites.SetSprite (atlases[4], sprites.name + "_" + screenType);
+						sprite.SetSprite (atlases[4], sprite.name + "_" + screenType);
 					}
 				}
 				
-				if (sprites.tag == "Text") {
-					if (sprites.name == "CrownSprite") {
-						sprites.SetSprite (atlases[6], "Best_" + screenType);
+				if (sprite.tag == "Text") {
+					if (sprite.name == "CrownSprite") {
+						sprite.SetSprite (atlases[6], "Best_" + screenType);
 					} else {
-						sprites.SetSprite (atlases[6], sprites.name + "_" + screenType);
+						sprite.SetSprite (atlases[6], sprite.name + "_" + screenType);
 					}
 				}
 			}
@@ -2729,120 +2729,120 @@ public class GameManager : MonoBehaviour {
 				child.gameObject.SetActive (true);
 			}
 			
-			tk2dSprite[] spriteInGameobject = newInstantiatedTransform.GetComponentsInChildren<tk2dSprite>();
+			tk2dSprite[] spritesInGameobject = newInstantiatedTransform.GetComponentsInChildren<tk2dSprite>();
 			
 			switch (ninjaTypeRandomizer) {
 			case "1":
 				newInstantiatedTransform.tag = "GreenNinja";
 				newInstantiatedTransform.animation.Play ("Enemy_Small");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[0], "GreenNinja_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[0], "GreenNinja_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "2":
 				newInstantiatedTransform.tag = "BrownNinja";
 				newInstantiatedTransform.animation.Play ("Enemy_Small");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[0], "BrownNinja_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[0], "BrownNinja_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "3":
 				newInstantiatedTransform.tag = "PinkNinja";
 				newInstantiatedTransform.animation.Play ("Enemy_Small");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[0], "PinkNinja_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[0], "PinkNinja_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "4":
 				newInstantiatedTransform.tag = "PurpleNinja";
 				newInstantiatedTransform.animation.Play ("Enemy_Small");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[0], "PurpleNinja_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[0], "PurpleNinja_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "5":
 				newInstantiatedTransform.tag = "BlueMonster";
 				newInstantiatedTransform.animation.Play ("Enemy_Big_2");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
 					
-					if (sprites.name == "RightLeg" || sprites.name == "LeftLeg") {
-						sprites.SetSprite (atlases[1], "BlueMonster_Leg");
-					} else if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[1], "BlueMonster_" + sprites.name);
+					if (sprite.name == "RightLeg" || sprite.name == "LeftLeg") {
+						sprite.SetSprite (atlases[1], "BlueMonster_Leg");
+					} else if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[1], "BlueMonster_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "6":
 				newInstantiatedTransform.tag = "RedMonster";
 				newInstantiatedTransform.animation.Play ("Enemy_Big");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "RightLeg" || sprites.name == "LeftLeg") {
-						sprites.SetSprite (atlases[1], "RedMonster_Leg");
-					} else if (sprites.name != "BodyBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[1], "RedMonster_" + sprites.name);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "RightLeg" || sprite.name == "LeftLeg") {
+						sprite.SetSprite (atlases[1], "RedMonster_Leg");
+					} else if (sprite.name != "BodyBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[1], "RedMonster_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "7":
 				newInstantiatedTransform.tag = "YellowMonster";
 				newInstantiatedTransform.animation.Play ("Enemy_Tiny");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[1], "YellowMonster_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[1], "YellowMonster_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
@@ -2884,120 +2884,120 @@ public class GameManager : MonoBehaviour {
 				child.gameObject.SetActive (true);
 			}
 			
-			tk2dSprite[] spriteInGameobject = newInstantiatedTransform.GetComponentsInChildren<tk2dSprite>();
+			tk2dSprite[] spritesInGameobject = newInstantiatedTransform.GetComponentsInChildren<tk2dSprite>();
 			
 			switch (ninjaTypeRandomizer) {
 			case "1":
 				newInstantiatedTransform.tag = "GreenNinja";
 				newInstantiatedTransform.animation.Play ("Enemy_Small");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[0], "GreenNinja_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[0], "GreenNinja_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "2":
 				newInstantiatedTransform.tag = "BrownNinja";
 				newInstantiatedTransform.animation.Play ("Enemy_Small");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[0], "BrownNinja_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[0], "BrownNinja_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "3":
 				newInstantiatedTransform.tag = "PinkNinja";
 				newInstantiatedTransform.animation.Play ("Enemy_Small");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[0], "PinkNinja_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[0], "PinkNinja_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "4":
 				newInstantiatedTransform.tag = "PurpleNinja";
 				newInstantiatedTransform.animation.Play ("Enemy_Small");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[0], "PurpleNinja_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[0], "PurpleNinja_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "5":
 				newInstantiatedTransform.tag = "BlueMonster";
 				newInstantiatedTransform.animation.Play ("Enemy_Big_2");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
 					
-					if (sprites.name == "RightLeg" || sprites.name == "LeftLeg") {
-						sprites.SetSprite (atlases[1], "BlueMonster_Leg");
-					} else if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[1], "BlueMonster_" + sprites.name);
+					if (sprite.name == "RightLeg" || sprite.name == "LeftLeg") {
+						sprite.SetSprite (atlases[1], "BlueMonster_Leg");
+					} else if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[1], "BlueMonster_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "6":
 				newInstantiatedTransform.tag = "RedMonster";
 				newInstantiatedTransform.animation.Play ("Enemy_Big");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "RightLeg" || sprites.name == "LeftLeg") {
-						sprites.SetSprite (atlases[1], "RedMonster_Leg");
-					} else if (sprites.name != "BodyBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[1], "RedMonster_" + sprites.name);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "RightLeg" || sprite.name == "LeftLeg") {
+						sprite.SetSprite (atlases[1], "RedMonster_Leg");
+					} else if (sprite.name != "BodyBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[1], "RedMonster_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
 			case "7":
 				newInstantiatedTransform.tag = "YellowMonster";
 				newInstantiatedTransform.animation.Play ("Enemy_Tiny");
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name == "BodyBack") {
-						sprites.gameObject.SetActive (true);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name == "BodyBack") {
+						sprite.gameObject.SetActive (true);
 					}
-					if (sprites.name != "LegBack") {
-						if (sprites.name != "Shadow") {
-							sprites.SetSprite (atlases[1], "YellowMonster_" + sprites.name);
+					if (sprite.name != "LegBack") {
+						if (sprite.name != "Shadow") {
+							sprite.SetSprite (atlases[1], "YellowMonster_" + sprite.name);
 						}
 					} else {
-						sprites.gameObject.SetActive (false);
+						sprite.gameObject.SetActive (false);
 					}
 				}
 				break;
@@ -3018,41 +3018,41 @@ public class GameManager : MonoBehaviour {
 			Transform newInstantiatedTransform = PoolManager.Pools["Spawner"].Spawn ("PowerUp", new Vector3 (xRandomizer, 6.3f, 0f), Quaternion.Euler (Vector3.zero));
 			newInstantiatedTransform.GetComponent<Enemy_AI>().layerOrder = 90;
 
-			tk2dSprite[] spriteInGameobject = newInstantiatedTransform.GetComponentsInChildren<tk2dSprite>();
+			tk2dSprite[] spritesInGameobject = newInstantiatedTransform.GetComponentsInChildren<tk2dSprite>();
 
 			switch (powerUpType) {
 			case "7":
 				newInstantiatedTransform.tag = "PowerUp_Shuriken";
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name != "Shadow") {
-						sprites.SetSprite (atlases[0], newInstantiatedTransform.tag);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name != "Shadow") {
+						sprite.SetSprite (atlases[0], newInstantiatedTransform.tag);
 					}
 				}
 				break;
 				
 			case "8":
 				newInstantiatedTransform.tag = "PowerUp_Slow";
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name != "Shadow") {
-						sprites.SetSprite (atlases[0], newInstantiatedTransform.tag);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name != "Shadow") {
+						sprite.SetSprite (atlases[0], newInstantiatedTransform.tag);
 					}
 				}
 				break;
 				
 			case "9":
 				newInstantiatedTransform.tag = "PowerUp_SpeedUp";
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name != "Shadow") {
-						sprites.SetSprite (atlases[0], newInstantiatedTransform.tag);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name != "Shadow") {
+						sprite.SetSprite (atlases[0], newInstantiatedTransform.tag);
 					}
 				}
 				break;
 				
 			case "10":
 				newInstantiatedTransform.tag = "PowerUp_Ultimate";
-				foreach (tk2dSprite sprites in spriteInGameobject) {
-					if (sprites.name != "Shadow") {
-						sprites.SetSprite (atlases[0], newInstantiatedTransform.tag);
+				foreach (tk2dSprite sprite in spritesInGameobject) {
+					if (sprite.name != "Shadow") {
+						sprite.SetSprite (atlases[0], newInstantiatedTransform.tag);
 					}
 				}
 				break;
