@@ -351,106 +351,106 @@ public class MainController : MonoBehaviour
 			{	//oops, broken combo
 				if (GameManager.combo >= 1)
 				{	//spawn the broken effect
-					Transform _effect = PathologicalGames.PoolManager.Pools["Spawner"].Spawn("Combo", selfTransform.position,
+					Transform comboTransform = PathologicalGames.PoolManager.Pools["Spawner"].Spawn("Combo", selfTransform.position,
 					                                                                Quaternion.Euler (new Vector3(0, 0, Random.Range(-15f, 15f))));
 
 					//update for sprites
-					if (_effect.tag == "Untagged")
+					if (comboTransform.tag == "Untagged")
 					{
-						tk2dSprite[] _sprites = _effect.GetComponentsInChildren<tk2dSprite>();
+						tk2dSprite[] comboSprites = comboTransform.GetComponentsInChildren<tk2dSprite>();
 
 						switch (GameManager.screenType)
 						{
 						case "WideScreen":
 							
-							foreach (var item in _sprites)
+							foreach (tk2dSprite comboSprite in comboSprites)
 							{
-								switch (item.name)
+								switch (comboSprite.name)
 								{
 								case "Base":
-									item.SetSprite (atlases[1], "ComboBase_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[1], "ComboBase_" + GameManager.screenType);
 									break;
 
 								case "OO":
-									item.SetSprite (atlases[1], "O_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[1], "O_" + GameManager.screenType);
 									break;
 
 								case "B":
-									item.SetSprite (atlases[1], "B_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[1], "B_" + GameManager.screenType);
 									break;
 
 								case "C":
-									item.SetSprite (atlases[1], "C_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[1], "C_" + GameManager.screenType);
 									break;
 
 								case "M":
-									item.SetSprite (atlases[1], "M_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[1], "M_" + GameManager.screenType);
 									break;
 
 								case "O":
-									item.SetSprite (atlases[1], "O_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[1], "O_" + GameManager.screenType);
 									break;
 
 								case "X":
-									item.SetSprite (atlases[1], "X_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[1], "X_" + GameManager.screenType);
 									break;
 
 								default:
-									item.SetSprite (atlases[1], item.name + "_Combo_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[1], comboSprite.name + "_Combo_" + GameManager.screenType);
 									break;
 								}
 
-								item.tag = GameManager.screenType;
+								comboSprite.tag = GameManager.screenType;
 							}
 							
 							break;
 
 						case "NormalScreen":
-							foreach (var item in _sprites)
+							foreach (tk2dSprite comboSprite in comboSprites)
 							{
-								switch (item.name)
+								switch (comboSprite.name)
 								{
 								case "Base":
-									item.SetSprite (atlases[0], "ComboBase_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[0], "ComboBase_" + GameManager.screenType);
 									break;
 
 								case "OO":
-									item.SetSprite (atlases[0], "O_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[0], "O_" + GameManager.screenType);
 									break;
 
 								case "B":
-									item.SetSprite (atlases[0], "B_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[0], "B_" + GameManager.screenType);
 									break;
 
 								case "C":
-									item.SetSprite (atlases[0], "C_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[0], "C_" + GameManager.screenType);
 									break;
 
 								case "M":
-									item.SetSprite (atlases[0], "M_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[0], "M_" + GameManager.screenType);
 									break;
 
 								case "O":
-									item.SetSprite (atlases[0], "O_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[0], "O_" + GameManager.screenType);
 									break;
 
 								case "X":
-									item.SetSprite (atlases[0], "X_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[0], "X_" + GameManager.screenType);
 									break;
 
 								default:
-									item.SetSprite (atlases[0], item.name + "_Combo_" + GameManager.screenType);
+									comboSprite.SetSprite (atlases[0], comboSprite.name + "_Combo_" + GameManager.screenType);
 									break;
 								}
 
-								item.tag = GameManager.screenType;
+								comboSprite.tag = GameManager.screenType;
 							}
 							break;
 						}
 					}
 
 					//play the animation according to the screen selected
-					_effect.animation.Play("ComboBroken_" + GameManager.screenType);
+					comboTransform.animation.Play("ComboBroken_" + GameManager.screenType);
 				}
 
 				//reset combo -1 so when land it will turn to 0
